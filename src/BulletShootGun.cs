@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class BulletShootGun : MonoBehaviour
+{
+   public Rigidbody2D rb;
+   public float speed = 20f;
+   public int damage = -5;
+   public GameObject bloodPreefab;
+
+   // Start is called before the first frame update
+   void Start()
+   {
+       // Velocity is set once at start. Nothing in this class changes it afterwards.
+       rb.velocity = transform.right * speed;
+   }
+
+    void OnTriggerEnter2D(Collider2D hitInfo)
+    {
+        AIGroundMovement menemy = hitInfo.GetComponent<AIGroundMovement>();
+        if(menemy != null)
+        {
+            // This hit goes to TakeDamageShootGun with the signed damage value, -5 by default.
+            menemy.TakeDamageShootGun(damage);
+            Exploding();
+        }
+        Destroy(gameObject);
+    }
+    public void Exploding()
+    {
+        Instantiate(bloodPreefab, transform.position, transform.rotation);
+    }
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class KnifeDamage : MonoBehaviour
+{
+      /// <summary>
+      /// Negative because TakeDamageKnife is given a delta; flipping the sign would heal.
+      /// </summary>
+      public int damage = -10; 
+
+   // Start is called before the first frame update
+   void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    /// <summary>
+    /// Colliders without AIGroundMovement are ignored.
+    /// </summary>
+    private void OnTriggerEnter2D(Collider2D hitInfo)
+    {
+       
+            AIGroundMovement health = hitInfo.GetComponent<AIGroundMovement>();
+        
+        if (health != null)
+        {
+           
+            health.TakeDamageKnife(damage);
+            
+        }
+        
+    }
+}
