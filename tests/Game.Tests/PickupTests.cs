@@ -1,0 +1,20 @@
+using UnityEngine;
+using Xunit;
+
+public class PickupTests
+{
+    [Fact]
+    public void PickingUpAMaterialRaisesTheCounterAndTheKeyThePhoneReads()
+    {
+        var player = World.Start();
+        var gm = World.Get<GameManager>("GameManager");
+        Host.Frame();
+        World.Zone("RedMaterial", player.transform.position, Vector2.one);
+        Host.Frame();
+        Host.Frame(KeyCode.E);
+        Host.Frames(3);
+        Assert.Equal(1, gm.RedMaterialCounter);
+        Assert.Equal(1, PlayerPrefs.GetInt("redMaterialTemp"));
+        Assert.Empty(Host.errors);
+    }
+}
