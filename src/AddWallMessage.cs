@@ -36,7 +36,7 @@ public class AddWallMessage : MonoBehaviour
     }
     /// <summary>
     /// Checked every frame so messages appear as soon as the count rises. They are only switched on
-    /// here, never off. For example, messageWall = 5 activates elements 0 to 4, and counts above 17
+    /// here, never off. For example, messageWall = 5 activates elements 0 to 4, and counts above 19
     /// reveal nothing more.
     /// </summary>
     void Update()
@@ -109,6 +109,14 @@ public class AddWallMessage : MonoBehaviour
         if (SaveManager.GetInt("messageWall") >= 17)
         {
             messageObjects[16].SetActive(true);
+        }
+        if (SaveManager.GetInt("messageWall") >= 18)
+        {
+            messageObjects[17].SetActive(true);
+        }
+        if (SaveManager.GetInt("messageWall") >= 19)
+        {
+            messageObjects[18].SetActive(true);
         }
     }
 }

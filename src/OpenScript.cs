@@ -128,10 +128,7 @@ public class OpenScript : MonoBehaviour
             {
                 UItexture.enabled = false;
             }
-
-            // The isSaved check comes after the pause check and always decides the final state.
-            // Because of that, the prompt shows during a pause unless the locker is saved.
-            if (isSaved)
+            else if (isSaved)
             {
                 UItexture.enabled = false;
             }
@@ -156,8 +153,7 @@ public class OpenScript : MonoBehaviour
             {
                 UItexture.enabled = false;
             }
-
-            if (isSaved)
+            else if (isSaved)
             {
                 UItexture.enabled = false;
             }

@@ -490,9 +490,9 @@ public class PinCode : MonoBehaviour
             UItexture.enabled = false;
             waitForPress = false;
 
-            // Leaving the trigger clears the typed digits but not totalDigits. The two counts can
-            // differ after this.
+            // Leaving the trigger clears the typed digits and their count.
             playerCode = "";
+            totalDigits = 0;
         }
     }
 
