@@ -36,10 +36,12 @@ namespace UnityEngine
         public bool loop;
         public bool isPlaying { get; private set; }
         public readonly List<AudioClip> played = new List<AudioClip>();
+        /// <summary>The volume scale of the last one-shot played.</summary>
+        public float lastVolumeScale;
         public void Play() { isPlaying = clip != null; if (clip != null) played.Add(clip); }
         public void Stop() => isPlaying = false;
         public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1);
-        public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) played.Add(c); }
+        public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) { played.Add(c); lastVolumeScale = volumeScale; } }
     }
 
     public class Renderer : Component
