@@ -233,7 +233,7 @@ public class ButtonManager : MonoBehaviour
     // this is for loading bar 
     IEnumerator LoadAsynchronously (string NextScene) {
 		AsyncOperation operation = SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().buildIndex + 1);
-		while (!operation.isDone && controls.Player.ActionButton.triggered) {
+		while (!operation.isDone) {
 			// Async progress stops at 0.9 while the scene waits to activate, so dividing by 0.9
 			// fills the bar. For example, 0.45 shows as 0.5.
 			float progress = Mathf.Clamp01(operation.progress / .9f);

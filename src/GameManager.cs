@@ -607,7 +607,7 @@ public class GameManager : MonoBehaviour
             frago = false;
         }
         
-        if (spago)
+        if (_languageCheck.spa)
         {
             enggo = false; 
             japgo = false; 
@@ -615,7 +615,7 @@ public class GameManager : MonoBehaviour
             frago = false;
         }
         
-        if (frago)
+        if (_languageCheck.fra)
         {
             enggo = false;
             japgo = false;
