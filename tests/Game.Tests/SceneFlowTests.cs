@@ -72,7 +72,9 @@ public class SceneFlowTests
     public void NewGameWithoutASaveWipesTheStoreAndLoadsTheLevelInTheChosenLanguage()
     {
         var m = Menu();
+        m._startMenu = true;
         Host.Frame();
+        Assert.Equal(m.startFirstButton, Selected);
         PlayerPrefs.SetInt("redMaterial", 3);
         m.LanguageSpanish();
         m.NewGameNormal("2.Level");
@@ -258,7 +260,7 @@ public class SceneFlowTests
     }
 
     [Fact]
-    public void MenuButtonsLoadTheirScenesAndQuit()
+    public void ButtonManagerLoadsTheNextLevelWithItsBarAndLeaves()
     {
         World.Start("1.3.StartMenu");
         var b = Add<ButtonManager>();
@@ -268,28 +270,39 @@ public class SceneFlowTests
         Assert.InRange(b.slider.value, 0.3f, 0.7f);
         Host.Frames(2);
         Assert.Equal("2.Level", Scene);
+        World.Start();
+        Add<ButtonManager>().menuExit();
+        Host.Frame();
+        Assert.Equal("1.3.StartMenu", Scene);
+        World.Start("4.Credits");
+        Add<ButtonManager>().LoadB(5);
+        Host.Frame();
+        Assert.Equal("1.3.StartMenu", Scene);
+        Add<ButtonManager>().ExitGameBtn();
+        Assert.True(Application.quitRequested);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void PhoneMenuExitsLoadTheMenuAndLoadBHealsAndForgetsRecordedItems()
+    {
         var m = Menu("2.Level");
         var gm = World.Get<GameManager>("GameManager");
         var status = World.Get<PlayerStatus>("Player");
-        gm.savedItems[0] = "Box";
         Host.Frame();
+        gm.savedItems[0] = "Box";
         status.health = 40;
         m.LoadB(4);
         Host.Frame();
         Assert.Equal(100, status.health);
+        Assert.Null(gm.savedItems[0]);
         Assert.Equal("1.3.StartMenu", Scene);
         m = Menu("2.Level");
-        gm = World.Get<GameManager>("GameManager");
-        gm.savedItems[0] = "Box";
         Host.Frame();
         m.menuExit();
         Host.Frame();
-        Assert.Null(gm.savedItems[0]);
         Assert.False(m.popUpMenuPhone.activeSelf);
         Assert.Equal("1.3.StartMenu", Scene);
-        b = Add<ButtonManager>();
-        b.ExitGameBtn();
-        Assert.True(Application.quitRequested);
         Assert.Empty(Host.errors);
     }
 
