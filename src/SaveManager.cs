@@ -6,6 +6,7 @@ using UnityEngine;
 /// <summary>
 /// The Switch save store. Values are kept in a SaveData in memory, and Save writes them to a file
 /// under Application.persistentDataPath. The first read or write loads that file if it exists.
+/// A null key is the empty key, as PlayerPrefs takes it (SaveGame writes the empty slots of savedItems).
 /// </summary>
 public static class SaveManager
 {
@@ -24,23 +25,23 @@ public static class SaveManager
     public static int GetInt(string key, int defaultValue)
     {
         int value;
-        return Data.SavedInt.TryGetValue(key, out value) ? value : defaultValue;
+        return Data.SavedInt.TryGetValue(key ?? "", out value) ? value : defaultValue;
     }
 
     public static void SetInt(string key, int value)
     {
-        Data.SavedInt[key] = value;
+        Data.SavedInt[key ?? ""] = value;
     }
 
     public static string GetString(string key, string defaultValue)
     {
         string value;
-        return Data.SavedString.TryGetValue(key, out value) ? value : defaultValue;
+        return Data.SavedString.TryGetValue(key ?? "", out value) ? value : defaultValue;
     }
 
     public static void SetString(string key, string value)
     {
-        Data.SavedString[key] = value;
+        Data.SavedString[key ?? ""] = value;
     }
 
     /// <summary>

@@ -65,6 +65,7 @@ public class SaveScript : MonoBehaviour
                 SaveManager.SetInt("puzzle5Temp", SaveManager.GetInt("puzzle5", 0));
                 SaveManager.SetInt("puzzle6Temp", SaveManager.GetInt("puzzle6", 0));
                 SaveManager.SetInt("lvlCardTemp", SaveManager.GetInt("lvlCard", 0));
+                SaveManager.SetInt("storyMaterialTemp", SaveManager.GetInt("storyMaterial", 0));
                 SaveManager.SetInt("weaponMasterMaterialTemp", SaveManager.GetInt("weaponMasterMaterial", 0));
                 SaveManager.SetInt("zombieKillerMaterialTemp", SaveManager.GetInt("zombieKillerMaterial", 0));
                 SaveManager.SetInt("splatterMaterialTemp", SaveManager.GetInt("splatterMaterial", 0));
@@ -195,6 +196,7 @@ public class SaveScript : MonoBehaviour
                 PlayerPrefs.SetInt("puzzle5Temp", PlayerPrefs.GetInt("puzzle5"));
                 PlayerPrefs.SetInt("puzzle6Temp", PlayerPrefs.GetInt("puzzle6"));
                 PlayerPrefs.SetInt("lvlCardTemp", PlayerPrefs.GetInt("lvlCard"));
+                PlayerPrefs.SetInt("storyMaterialTemp", PlayerPrefs.GetInt("storyMaterial"));
                 PlayerPrefs.SetInt("weaponMasterMaterialTemp", PlayerPrefs.GetInt("weaponMasterMaterial"));
                 PlayerPrefs.SetInt("zombieKillerMaterialTemp", PlayerPrefs.GetInt("zombieKillerMaterial"));
                 PlayerPrefs.SetInt("splatterMaterialTemp", PlayerPrefs.GetInt("splatterMaterial"));

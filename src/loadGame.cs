@@ -149,9 +149,8 @@ public class loadGame : MonoBehaviour
     {
         NoButton();
         _gm.LoadMats();
-        // Clears 900 entries from index 1, keeping index 0; savedItems must hold at least 901
-        // items or this throws.
-        Array.Clear(_gm.savedItems, 1, 900);
+        // Clears the first 900 entries; savedItems must hold at least 900 items or this throws.
+        Array.Clear(_gm.savedItems, 0, 900);
 
         int sceneCount = SceneManager.sceneCountInBuildSettings;
 

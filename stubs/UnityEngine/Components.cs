@@ -146,12 +146,13 @@ namespace UnityEngine
         }
 
         internal static void Unload() => values = null;
+        // The engine takes a null key as the empty key.
         public static int GetInt(string key, int defaultValue = 0) =>
-            Values.TryGetValue(key, out var v) && int.TryParse(v, out int i) ? i : defaultValue;
-        public static void SetInt(string key, int value) => Values[key] = value.ToString();
+            Values.TryGetValue(key ?? "", out var v) && int.TryParse(v, out int i) ? i : defaultValue;
+        public static void SetInt(string key, int value) => Values[key ?? ""] = value.ToString();
         public static string GetString(string key, string defaultValue = "") =>
-            Values.TryGetValue(key, out var v) ? v : defaultValue;
-        public static void SetString(string key, string value) => Values[key] = value;
+            Values.TryGetValue(key ?? "", out var v) ? v : defaultValue;
+        public static void SetString(string key, string value) => Values[key ?? ""] = value;
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteAll() => Values.Clear();
         public static void Save()
