@@ -957,8 +957,6 @@ public class PlayerController : MonoBehaviour
             }
             
         }
-        // The HideHint zone sets canClimbLadderDown, and nothing in OnTriggerExit2D clears it for
-        // that tag.
         if (collider.tag == "HideHint")
         {
             canClimbLadderDown = true;
@@ -1012,7 +1010,7 @@ public class PlayerController : MonoBehaviour
         {
             canClimbLadder = false;
         }
-        if (collider.tag == "LadderDown")
+        if (collider.tag == "LadderDown" || collider.tag == "HideHint")
         {
             canClimbLadderDown = false;
         }
@@ -1264,9 +1262,7 @@ public class PlayerController : MonoBehaviour
         while (currentTime < 2.0f)
         {
             currentTime = currentTime + Time.deltaTime;
-            // t is currentTime / 4 while the loop stops at 2 seconds, so t tops out near 0.5 and
-            // the character covers only about half the offset, roughly (1.8, 1.75) of (3.6, 3.5).
-            float t = currentTime / 4.0f;
+            float t = currentTime / 2.0f;
 
             _characterController.transform.position = Vector3.Lerp(originalPosition, destinationPosition, t);
 
@@ -1283,9 +1279,7 @@ public class PlayerController : MonoBehaviour
         while (currentTime < 2.0f)
         {
             currentTime = currentTime + Time.deltaTime;
-            // Same rule as MoveUpBox: the loop stops at 2 seconds with a divisor of 4, so the move
-            // ends near the halfway point of the offset.
-            float t = currentTime / 4.0f;
+            float t = currentTime / 2.0f;
 
             _characterController.transform.position = Vector3.Lerp(originalPosition, destinationPosition, t);
 

@@ -204,9 +204,9 @@ namespace UnityEngine
             var before = contacts;
             contacts = now;
             foreach (var pair in now)
-                Contact(pair.Key, pair.Value, before.ContainsKey(pair.Key) ? "Stay" : "Enter");
+                Contact(pair.Key, pair.Value, before.TryGetValue(pair.Key, out bool was) && was == pair.Value ? "Stay" : "Enter");
             foreach (var pair in before)
-                if (!now.ContainsKey(pair.Key)) Contact(pair.Key, pair.Value, "Exit");
+                if (!now.TryGetValue(pair.Key, out bool trigger) || trigger != pair.Value) Contact(pair.Key, pair.Value, "Exit");
         }
 
         static void Contact((Collider2D a, Collider2D b) pair, bool trigger, string phase)
