@@ -203,10 +203,10 @@ namespace UnityEngine
                 }
             var before = contacts;
             contacts = now;
-            foreach (var pair in now)
-                Contact(pair.Key, pair.Value, before.TryGetValue(pair.Key, out bool was) && was == pair.Value ? "Stay" : "Enter");
             foreach (var pair in before)
                 if (!now.TryGetValue(pair.Key, out bool trigger) || trigger != pair.Value) Contact(pair.Key, pair.Value, "Exit");
+            foreach (var pair in now)
+                Contact(pair.Key, pair.Value, before.TryGetValue(pair.Key, out bool was) && was == pair.Value ? "Stay" : "Enter");
         }
 
         static void Contact((Collider2D a, Collider2D b) pair, bool trigger, string phase)
