@@ -146,10 +146,9 @@ public class AIGroundMovement : MonoBehaviour
                     groundMovementState = GroundMovementState.MoveTowards;
                 }
                 
-                // && binds tighter than ||, so distance only limits the hand gun sound. A shotgun
-                // or rifle bang triggers the chase at any distance, though still only within
-                // heightThreshold.
-                if ((distanceToPlayer < gunSoundDistance && _handGun.bangsound == true || _shootGun.bangsound == true || _rifle.bangsound == true) && Mathf.Abs(_player.position.y - enemyTransform.position.y) < heightThreshold)
+                // Any of the three bangs within gunSoundDistance triggers the chase, though still
+                // only within heightThreshold.
+                if ((distanceToPlayer < gunSoundDistance && (_handGun.bangsound == true || _shootGun.bangsound == true || _rifle.bangsound == true)) && Mathf.Abs(_player.position.y - enemyTransform.position.y) < heightThreshold)
                 {
                     am.zombieSoundStunn();
                     groundMovementState = GroundMovementState.MoveTowards;
@@ -623,19 +622,21 @@ public class AIGroundMovement : MonoBehaviour
     }
     
     /// <summary>
-    /// Flips the facing rotation and reverses horizontal speed, but leaves _isFacingLeft unchanged.
-    /// The next chase or patrol step resets rotation and speed from the target's side.
+    /// Flips the facing rotation, _isFacingLeft and the horizontal speed. The next chase or patrol
+    /// step resets rotation and speed from the target's side.
     /// </summary>
     public void Turn()
     {
         if (_isFacingLeft)
         {
             transform.eulerAngles = new Vector3(0, 0, 0);
+            _isFacingLeft = false;
         }
             
         else if(!_isFacingLeft)
         {
             transform.eulerAngles = new Vector3(0, 180, 0);
+            _isFacingLeft = true;
         }
         
         _moveDirection.x = -_moveDirection.x;

@@ -4,7 +4,7 @@ public class Bullet : MonoBehaviour
 {
    public Rigidbody2D rb;
    public float speed = 20f;
-   public int damage = -10;
+   public int damage = 10;
    public GameObject bloodPreefab;
 
    // Start is called before the first frame update

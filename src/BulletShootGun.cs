@@ -4,7 +4,7 @@ public class BulletShootGun : MonoBehaviour
 {
    public Rigidbody2D rb;
    public float speed = 20f;
-   public int damage = -5;
+   public int damage = 5;
    public GameObject bloodPreefab;
 
    // Start is called before the first frame update
@@ -19,7 +19,7 @@ public class BulletShootGun : MonoBehaviour
         AIGroundMovement menemy = hitInfo.GetComponent<AIGroundMovement>();
         if(menemy != null)
         {
-            // This hit goes to TakeDamageShootGun with the signed damage value, -5 by default.
+            // This hit goes to TakeDamageShootGun with the damage value, 5 by default.
             menemy.TakeDamageShootGun(damage);
             Exploding();
         }

@@ -3,9 +3,9 @@ using UnityEngine;
 public class KnifeDamage : MonoBehaviour
 {
       /// <summary>
-      /// Negative because TakeDamageKnife is given a delta; flipping the sign would heal.
+      /// Positive because TakeDamageKnife subtracts it from health; a negative value would heal.
       /// </summary>
-      public int damage = -10; 
+      public int damage = 10; 
 
    // Start is called before the first frame update
    void Start()

@@ -57,7 +57,7 @@ public class Rifle : MonoBehaviour
             isFacingRight = false;
         }
 
-         // Both platform branches read SaveManager in the same way.
+         // The Switch branch reads SaveManager, the PC branch PlayerPrefs.
          if(gm.nintendoSwitch)
         {
             if(controls.Player.Fire.triggered && canShoot)
@@ -78,13 +78,13 @@ public class Rifle : MonoBehaviour
         {
             if(controls.Player.Fire.triggered && canShoot)
             {
-                    if (SaveManager.GetInt("rifleBulletTemp", 0) >= 1)
+                    if (PlayerPrefs.GetInt("rifleBulletTemp") >= 1)
                     {
                         HandGunShoot();
                         StartCoroutine(shoot());
                     
                     }
-                    else if (SaveManager.GetInt("rifleBulletTemp", 0) == 0 && canShoot)
+                    else if (PlayerPrefs.GetInt("rifleBulletTemp") == 0 && canShoot)
                     {
                         am.noAmmoSound();
                     }

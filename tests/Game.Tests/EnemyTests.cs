@@ -1,0 +1,257 @@
+using System;
+using Prime31;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using Xunit;
+using S = AIGroundMovement.GroundMovementState;
+
+/// <summary>The level plus the three guns the enemies listen to, with their bullet prefabs.</summary>
+public static class Arena
+{
+    public static PlayerController Start()
+    {
+        var pc = World.Start().GetComponent<PlayerController>();
+        Physics2D.IgnoreLayerCollision(12, 12);
+        Make("HandGunAim", new Vector3(1, 0.5f), typeof(HangGun)).GetComponent<HangGun>().bulletPrefab = Round("BulletHandGun", false);
+        var sg = Make("ShootGunAim", new Vector3(1, 0.5f), typeof(ShootGun)).GetComponent<ShootGun>();
+        sg.bulletShootGunPrefab = Round("BulletShootGun", true);
+        Make("RifleGunAim", new Vector3(1, 0.5f), typeof(Rifle)).GetComponent<Rifle>().bulletPrefab = Round("BulletRifle", false);
+        return pc;
+    }
+
+    public static GameObject Round(string tag, bool shot)
+    {
+        var p = Host.Prefab(tag);
+        p.tag = tag;
+        p.layer = 12;
+        var rb = p.AddComponent<Rigidbody2D>();
+        rb.gravityScale = 0;
+        var box = p.AddComponent<BoxCollider2D>();
+        box.isTrigger = true;
+        box.size = Vector2.one * 0.2f;
+        var blood = Host.Prefab("Blood");
+        if (shot) { var b = p.AddComponent<BulletShootGun>(); b.rb = rb; b.bloodPreefab = blood; }
+        else { var b = p.AddComponent<Bullet>(); b.rb = rb; b.bloodPreefab = blood; }
+        return p;
+    }
+
+    public static GameObject Make(string name, Vector3 at, params Type[] types)
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        go.transform.position = at;
+        foreach (var t in types) go.AddComponent(t);
+        Host.Fill(go);
+        go.SetActive(true);
+        return go;
+    }
+
+    public static AIGroundMovement Zombie(float x)
+    {
+        var go = new GameObject("Zombie") { layer = 15 };
+        go.SetActive(false);
+        go.transform.position = new Vector3(x, 0.5f);
+        go.AddComponent<CharacterController2D>().platformMask = 1 << 8;
+        go.GetComponent<BoxCollider2D>().size = new Vector2(1, 2);
+        go.AddComponent<Animator>();
+        var z = go.AddComponent<AIGroundMovement>();
+        z.heightThreshold = 1;
+        Host.Fill(go);
+        go.SetActive(true);
+        return z;
+    }
+
+    /// <summary>Aims for a few frames, then presses Fire.</summary>
+    public static void Fire()
+    {
+        Host.Frames(3, KeyCode.LeftControl);
+        Host.Frame(KeyCode.LeftControl, KeyCode.Space);
+    }
+
+    public static bool Until(Func<bool> done, int frames = 1000)
+    {
+        while (frames-- > 0 && !done()) Host.Frame();
+        return done();
+    }
+
+    public static bool Heard(string clip) => World.Get<AudioSource>("AudioManager").played.Exists(c => c.name == clip);
+}
+
+public class EnemyTests
+{
+    [Fact]
+    public void EnemyPatrolsItsWaypointsThenChasesAndGrabsThePlayerItSees()
+    {
+        Arena.Start();
+        var z = Arena.Zombie(6);
+        z.waypoints = new[] { new GameObject("A").transform, new GameObject("B").transform };
+        z.waypoints[0].position = new Vector3(8, 0.5f);
+        z.waypoints[1].position = new Vector3(3, 0.5f);
+        z.groundMovementState = S.Patrol;
+        z.followDistance = 4;
+        z.attackDistance = 1.5f;
+        Assert.True(Arena.Until(() => z.groundMovementState == S.Stop));
+        Assert.InRange(z.transform.position.x, 7.8f, 8);
+        Assert.True(Arena.Until(() => z._isFacingLeft && z.groundMovementState == S.Patrol));
+        Assert.True(Arena.Until(() => z.groundMovementState == S.MoveTowards));
+        Assert.InRange(z.transform.position.x, 3.9f, 4);
+        Assert.True(Arena.Until(() => z._animator.GetBool("grabbing")));
+        Assert.InRange(z.transform.position.x, 1.4f, 1.5f);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void EnemiesHearAGunOnlyWithinGunSoundDistance()
+    {
+        var pc = Arena.Start();
+        pc.gotShootGun = true;
+        PlayerPrefs.SetInt("shootGunBulletTemp", 1);
+        var near = Arena.Zombie(-3);
+        var far = Arena.Zombie(-10);
+        near.gunSoundDistance = far.gunSoundDistance = 5;
+        Arena.Fire();
+        Host.Frame();
+        Assert.Equal(S.MoveTowards, near.groundMovementState);
+        Assert.Equal(S.Stop, far.groundMovementState);
+        Assert.True(Arena.Heard("Scare24"));
+    }
+
+    [Fact]
+    public void EnemyTurnsAtAWall()
+    {
+        Arena.Start();
+        Arena.Make("Wall", new Vector3(5, 0.5f), typeof(BoxCollider2D)).layer = 8;
+        var z = Arena.Zombie(3);
+        z.groundMovementState = S.MoveForward;
+        Assert.True(Arena.Until(() => z._isFacingLeft));
+        Host.Frames(50);
+        Assert.InRange(z.transform.position.x, 3, 3.5f);
+    }
+
+    [Fact]
+    public void KilledEnemyIsCountedAndSavedOnce()
+    {
+        Arena.Start();
+        var gm = World.Get<GameManager>("GameManager");
+        var z = Arena.Zombie(3);
+        Host.Frame();
+        z.TakeDamageKnife(30);
+        Assert.Equal(S.Stop, z.groundMovementState);
+        z.TakeDamageKnife(20);
+        Host.Frames(30);
+        Assert.Equal(S.Dead, z.groundMovementState);
+        Assert.True(z._animator.GetBool("dead"));
+        Assert.False(z.GetComponent<BoxCollider2D>().enabled);
+        Assert.Equal(1, PlayerPrefs.GetInt("zombieKillerMaterialTemp"));
+        Assert.Equal(1, gm.savedCounter);
+        Assert.Equal("Zombie", gm.savedItems[0]);
+    }
+
+    [Fact]
+    public void EnemyDuckGrabsAndLeavesAHiddenOrDeadPlayer()
+    {
+        var pc = Arena.Start();
+        var z = Arena.Zombie(1.2f);
+        z.followDistance = 4;
+        z.attackDistance = 1.5f;
+        Host.Frames(3);
+        Host.Frame(KeyCode.S);
+        Assert.True(Arena.Until(() => z._animator.GetBool("duckattack")));
+
+        pc = Arena.Start();
+        World.Zone("Hiding", Vector3.zero, new Vector2(20, 4));
+        z = Arena.Zombie(-2);
+        Host.Frames(3);
+        Host.Frame(KeyCode.S);
+        Host.Frames(3, KeyCode.D);
+        Assert.True(pc.isHiding);
+        z.followDistance = 4;
+        Host.Frames(10);
+        Assert.Equal(S.Stop, z.groundMovementState);
+
+        pc = Arena.Start();
+        z = Arena.Zombie(2);
+        z.followDistance = 4;
+        World.Get<PlayerStatus>("Player").AdjustHealth(-100);
+        Host.Frames(5);
+        Assert.True(pc.isDeadPlayer);
+        Assert.Equal(S.PlayerDead, z.groundMovementState);
+        Assert.True(z._animator.GetBool("victory"));
+    }
+
+    [Fact]
+    public void EnemyContactCostsHealthOnceInTheInvulnerableTimeAndHealthShowsIt()
+    {
+        Arena.Start();
+        var st = World.Get<PlayerStatus>("Player");
+        var hud = Arena.Make("Health", Vector3.zero, typeof(Health)).GetComponent<Health>();
+        var z = Arena.Zombie(3);
+        z.gameObject.AddComponent<AIAttack>();
+        void Touch(int wait)
+        {
+            Host.Frames(wait);
+            z.transform.position = new Vector3(0.8f, 0.5f);
+            Host.Frames(2);
+            z.transform.position = new Vector3(3, 0.5f);
+        }
+        Touch(1);
+        Assert.Equal(90, st.health);
+        Assert.True(hud.health90.activeSelf);
+        Assert.False(hud.health100.activeSelf);
+        Touch(5);
+        Assert.Equal(90, st.health);
+        Touch(150);
+        Assert.Equal(80, st.health);
+        Assert.True(hud.health80.activeSelf);
+        Assert.False(hud.health90.activeSelf);
+    }
+
+    [Fact]
+    public void AtZeroHealthTheDeathScreenAndRestartFollowTheDeathAnimation()
+    {
+        var pc = World.Start().GetComponent<PlayerController>();
+        var st = pc.GetComponent<PlayerStatus>();
+        var gm = World.Get<GameManager>("GameManager");
+        Host.Frame();
+        st.AdjustHealth(-100);
+        Host.Frames(2);
+        Assert.True(pc._animator.GetBool("isDeadPlayer"));
+        Assert.False(gm.deathScreen.activeSelf);
+        Host.Frames(520);
+        Assert.True(gm.deathScreen.activeSelf);
+        Assert.Same(gm.youAreDead, EventSystem.current.currentSelectedGameObject);
+        Assert.Equal("2.Level", SceneManager.GetActiveScene().name);
+    }
+
+    [Theory]
+    [InlineData("KillBox")]
+    [InlineData("Rocket")]
+    public void MallAndRocketDeathsLeadToTheCreditScene(string zone)
+    {
+        var player = World.Start();
+        player.GetComponent<PlayerStatus>().creditScene = "4.Credits";
+        World.Zone(zone, player.transform.position, Vector2.one * 4);
+        Host.Frames(2);
+        player.GetComponent<PlayerStatus>().AdjustHealth(-100);
+        Host.Frames(500);
+        Assert.Equal("4.Credits", SceneManager.GetActiveScene().name);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void HealthKitSpendsANeedleAndHealsAndIsOffWithNoneLeft()
+    {
+        var st = World.Start().GetComponent<PlayerStatus>();
+        var gm = World.Get<GameManager>("GameManager");
+        PlayerPrefs.SetInt("needleMaterialTemp", 1);
+        Host.Frame();
+        st.AdjustHealth(-30);
+        Assert.True(gm.equipUseNeedle.interactable);
+        gm.UseHealthKit();
+        Assert.Equal(80, st.health);
+        Assert.Equal(0, PlayerPrefs.GetInt("needleMaterialTemp"));
+        Host.Frame();
+        Assert.False(gm.equipUseNeedle.interactable);
+    }
+}
