@@ -5,16 +5,7 @@ using Xunit;
 
 public class AudioTests
 {
-    static T Add<T>(Vector3 at) where T : Component
-    {
-        var go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
-        go.transform.position = at;
-        var c = go.AddComponent<T>();
-        Host.Fill(go);
-        go.SetActive(true);
-        return c;
-    }
+    static T Add<T>(Vector3 at) where T : Component => World.Make<T>(typeof(T).Name, at);
 
     static AudioSource Src => World.Get<AudioSource>("AudioManager");
 

@@ -9,22 +9,10 @@ public class DialogueTests
 {
     static TextAsset Lines(string lang) => new TextAsset($"{lang}0\n{lang}1 typed\n{lang}2");
 
-    static T Add<T>(string name, Vector3 at, System.Action<T> set) where T : Component
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        go.transform.position = at;
-        var c = go.AddComponent<T>();
-        set(c);
-        Host.Fill(go);
-        go.SetActive(true);
-        return c;
-    }
-
-    static TextBoxManager Box() => Add<TextBoxManager>("TextBox", Vector3.zero, b => b.textFile = Lines("box"));
+    static TextBoxManager Box() => World.Make<TextBoxManager>("TextBox", Vector3.zero, b => b.textFile = Lines("box"));
 
     static ActivateTextAtLine Talk(GameObject player, System.Action<ActivateTextAtLine> set) =>
-        Add<ActivateTextAtLine>("CallZone", player.transform.position + Vector3.right * 20, z =>
+        World.Make<ActivateTextAtLine>("CallZone", player.transform.position + Vector3.right * 20, z =>
         {
             z.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
             (z.theText, z.theTextJapanese, z.theTextSpanish, z.theTextFrence) = (Lines("en"), Lines("ja"), Lines("es"), Lines("fr"));
@@ -96,8 +84,8 @@ public class DialogueTests
         var gm = World.Get<GameManager>("GameManager");
         PlayerPrefs.SetInt("Language", 3);
         PlayerPrefs.SetInt("lvlCardTemp", 1);
-        var box = Add<PhoneTxtManager>("PhoneBox", Vector3.zero, b => { });
-        var call = Add<ActivatePhoneTxtLine>("Call", Vector3.zero, c =>
+        var box = World.Make<PhoneTxtManager>("PhoneBox", Vector3.zero);
+        var call = World.Make<ActivatePhoneTxtLine>("Call", Vector3.zero, c =>
         {
             (c.theText, c.theTextJapanese, c.theTextSpanish, c.theTextFrench) = (Lines("en"), Lines("ja"), Lines("es"), Lines("fr"));
             (c.startLine, c.endLine) = (0, 2);
@@ -142,13 +130,13 @@ public class DialogueTests
     public void MessageButtonsTakeTheSelectionAndTheImporterSplitsLines()
     {
         World.Start();
-        var mm = Add<MessageManager>("Messages", Vector3.zero, m => { });
+        var mm = World.Make<MessageManager>("Messages", Vector3.zero);
         var picked = typeof(MessageManager).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
             .Select(m => { m.Invoke(mm, null); return EventSystem.current.currentSelectedGameObject; });
         var buttons = typeof(MessageManager).GetFields().Select(f => f.GetValue(mm));
         Assert.Equal(buttons.ToHashSet(), picked.ToHashSet<object>());
         Assert.Equal(24, buttons.Distinct().Count());
-        var imp = Add<TextImporter>("Importer", Vector3.zero, t => t.textFile = Lines("en"));
+        var imp = World.Make<TextImporter>("Importer", Vector3.zero, t => t.textFile = Lines("en"));
         Host.Frame();
         Assert.Equal(new[] { "en0", "en1 typed", "en2" }, imp.textLines);
     }

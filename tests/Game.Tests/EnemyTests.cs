@@ -13,10 +13,10 @@ public static class Arena
     {
         var pc = World.Start().GetComponent<PlayerController>();
         Physics2D.IgnoreLayerCollision(12, 12);
-        Make("HandGunAim", new Vector3(1, 0.5f), typeof(HangGun)).GetComponent<HangGun>().bulletPrefab = Round("BulletHandGun", false);
-        var sg = Make("ShootGunAim", new Vector3(1, 0.5f), typeof(ShootGun)).GetComponent<ShootGun>();
+        World.Make<HangGun>("HandGunAim", new Vector3(1, 0.5f)).bulletPrefab = Round("BulletHandGun", false);
+        var sg = World.Make<ShootGun>("ShootGunAim", new Vector3(1, 0.5f));
         sg.bulletShootGunPrefab = Round("BulletShootGun", true);
-        Make("RifleGunAim", new Vector3(1, 0.5f), typeof(Rifle)).GetComponent<Rifle>().bulletPrefab = Round("BulletRifle", false);
+        World.Make<Rifle>("RifleGunAim", new Vector3(1, 0.5f)).bulletPrefab = Round("BulletRifle", false);
         return pc;
     }
 
@@ -36,31 +36,13 @@ public static class Arena
         return p;
     }
 
-    public static GameObject Make(string name, Vector3 at, params Type[] types)
+    public static AIGroundMovement Zombie(float x) => World.Make<AIGroundMovement>("Zombie", new Vector3(x, 0.5f), z =>
     {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        go.transform.position = at;
-        foreach (var t in types) go.AddComponent(t);
-        Host.Fill(go);
-        go.SetActive(true);
-        return go;
-    }
-
-    public static AIGroundMovement Zombie(float x)
-    {
-        var go = new GameObject("Zombie") { layer = 15 };
-        go.SetActive(false);
-        go.transform.position = new Vector3(x, 0.5f);
-        go.AddComponent<CharacterController2D>().platformMask = 1 << 8;
-        go.GetComponent<BoxCollider2D>().size = new Vector2(1, 2);
-        go.AddComponent<Animator>();
-        var z = go.AddComponent<AIGroundMovement>();
+        z.gameObject.layer = 15;
+        z.GetComponent<CharacterController2D>().platformMask = 1 << 8;
+        z.GetComponent<BoxCollider2D>().size = new Vector2(1, 2);
         z.heightThreshold = 1;
-        Host.Fill(go);
-        go.SetActive(true);
-        return z;
-    }
+    }, typeof(CharacterController2D), typeof(Animator));
 
     /// <summary>Aims for a few frames, then presses Fire.</summary>
     public static void Fire()
@@ -121,7 +103,7 @@ public class EnemyTests
     public void EnemyTurnsAtAWall()
     {
         Arena.Start();
-        Arena.Make("Wall", new Vector3(5, 0.5f), typeof(BoxCollider2D)).layer = 8;
+        World.Make<BoxCollider2D>("Wall", new Vector3(5, 0.5f)).gameObject.layer = 8;
         var z = Arena.Zombie(3);
         z.groundMovementState = S.MoveForward;
         Assert.True(Arena.Until(() => z._isFacingLeft));
@@ -185,7 +167,7 @@ public class EnemyTests
     {
         Arena.Start();
         var st = World.Get<PlayerStatus>("Player");
-        var hud = Arena.Make("Health", Vector3.zero, typeof(Health)).GetComponent<Health>();
+        var hud = World.Make<Health>("Health", Vector3.zero);
         var z = Arena.Zombie(3);
         z.gameObject.AddComponent<AIAttack>();
         void Touch(int wait)

@@ -16,15 +16,8 @@ public class MovementTests
         Host.Frame();
     }
 
-    static T Add<T>(string tag, Vector3 at, Vector2 size) where T : Component
-    {
-        var go = World.Zone(tag, at, size);
-        go.SetActive(false);
-        var c = go.AddComponent<T>();
-        Host.Fill(go);
-        go.SetActive(true);
-        return c;
-    }
+    static T Add<T>(string tag, Vector3 at, Vector2 size) where T : Component =>
+        World.Make<T>(tag, at, c => { var box = c.GetComponent<BoxCollider2D>(); c.tag = tag; box.isTrigger = true; box.size = size; }, typeof(BoxCollider2D));
 
     static GameObject Box(Vector3 at, Vector2 size, int layer)
     {

@@ -20,16 +20,7 @@ public class PhoneTests
         return player;
     }
 
-    internal static T Add<T>(params Type[] more) where T : Component
-    {
-        var go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
-        foreach (var t in more) go.AddComponent(t);
-        var c = go.AddComponent<T>();
-        Host.Fill(go);
-        go.SetActive(true);
-        return c;
-    }
+    internal static T Add<T>(params Type[] more) where T : Component => World.Make<T>(typeof(T).Name, Vector3.zero, null, more);
 
     internal static string Last => audio.played.Last().name;
     static GameObject Selected => EventSystem.current.currentSelectedGameObject;

@@ -11,20 +11,14 @@ public class PuzzleTests
     static readonly Vector3 Far = new Vector3(50, 0, 0);
 
     /// <summary>A trigger zone with the script T over the player, its references filled, then woken.</summary>
-    static T Put<T>(GameObject player, Action<T> set = null) where T : MonoBehaviour
-    {
-        var go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
-        go.transform.position = player.transform.position;
-        var box = go.AddComponent<BoxCollider2D>();
-        box.isTrigger = true;
-        box.size = Vector2.one;
-        var c = go.AddComponent<T>();
-        set?.Invoke(c);
-        Host.Fill(go);
-        go.SetActive(true);
-        return c;
-    }
+    static T Put<T>(GameObject player, Action<T> set = null) where T : MonoBehaviour =>
+        World.Make<T>(typeof(T).Name, player.transform.position, c =>
+        {
+            var box = c.GetComponent<BoxCollider2D>();
+            box.isTrigger = true;
+            box.size = Vector2.one;
+            set?.Invoke(c);
+        }, typeof(BoxCollider2D));
 
     static GameManager Gm => World.Get<GameManager>("GameManager");
     static int Heard(string clip) => World.Get<AudioSource>("AudioManager").played.Count(c => c.name == clip);

@@ -18,16 +18,6 @@ public class SaveTests
         return gm;
     }
 
-    static GameObject Add(string name, params Type[] types)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        foreach (var t in types) go.AddComponent(t);
-        Host.Fill(go);
-        go.SetActive(true);
-        return go;
-    }
-
     static SaveScript Saver(float startX = 0)
     {
         var save = new GameObject("Save").AddComponent<SaveScript>();
@@ -49,7 +39,7 @@ public class SaveTests
         Level(s);
         var player = GameObject.Find("Player");
         player.transform.position = new Vector3(3.7f, 0.5f, 0);
-        var printer = Add("Printer", typeof(Printer), typeof(BoxCollider2D)).GetComponent<Printer>();
+        var printer = World.Make<BoxCollider2D>("Printer", Vector3.zero, null, typeof(Printer)).GetComponent<Printer>();
         printer.GetComponent<BoxCollider2D>().isTrigger = true;
         printer.transform.position = player.transform.position;
         var save = Saver();
@@ -84,7 +74,7 @@ public class SaveTests
         Level(true, "1.3.StartMenu");
         Application.persistentDataPath = dir;
         SaveManager.Unload();
-        var load = Add("Load", typeof(loadGame)).GetComponent<loadGame>();
+        var load = World.Make<loadGame>("Load", Vector3.zero);
         Host.Frame();
         Assert.True(load.loadBtn.interactable);
         load.LoadGame();
@@ -112,7 +102,7 @@ public class SaveTests
         gm.savedItems[1] = "Crate";
         gm.savedItems[2] = "Locker";
         var crate = new GameObject("Crate");
-        var locker = Add("Locker", typeof(OpenScript)).GetComponent<OpenScript>();
+        var locker = World.Make<OpenScript>("Locker", Vector3.zero);
         Saver(9);
         Host.Frame();
         Assert.Equal(4, status.transform.position.x);
@@ -151,17 +141,11 @@ public class SaveTests
         foreach (var (type, component) in types)
         {
             Set(type, 1);
-            var go = new GameObject(type);
-            go.SetActive(false);
-            go.AddComponent<BoxCollider2D>();
-            go.AddComponent<Animator>();
-            if (component != null) go.AddComponent(component);
-            go.AddComponent<objectSaver>().objectType = type;
-            Host.Fill(go);
-            go.SetActive(true);
+            var more = new[] { typeof(BoxCollider2D), typeof(Animator), component };
+            World.Make<objectSaver>(type, Vector3.zero, o => o.objectType = type, component == null ? more[..2] : more);
         }
         GameObject.Find("zombieDead").GetComponent<AIGroundMovement>().enabled = false;
-        var closed = Add("Closed", typeof(OpenScript), typeof(objectSaver)).GetComponent<OpenScript>();
+        var closed = World.Make<objectSaver>("Closed", Vector3.zero, null, typeof(OpenScript)).GetComponent<OpenScript>();
         closed.GetComponent<objectSaver>().objectType = "container";
         Host.Frame();
         Host.Frame();
@@ -186,7 +170,7 @@ public class SaveTests
         var gm = Level(false, "3.Level");
         var player = GameObject.Find("Player");
         var save = Saver();
-        var load = Add("Load", typeof(loadGame)).GetComponent<loadGame>();
+        var load = World.Make<loadGame>("Load", Vector3.zero);
         Host.Frame();
         save.SaveGame();
         PickUp(player);
@@ -207,14 +191,14 @@ public class SaveTests
     public void ALoadWithNoSaveStartsOver(bool s)
     {
         Level(s, "1.3.StartMenu");
-        var load = Add("Load", typeof(loadGame)).GetComponent<loadGame>();
+        var load = World.Make<loadGame>("Load", Vector3.zero);
         Host.Frame();
         Assert.False(load.loadBtn.interactable);
 
         Level(s, "3.Level");
         var status = World.Get<PlayerStatus>("Player");
         Saver(9);
-        load = Add("Load", typeof(loadGame)).GetComponent<loadGame>();
+        load = World.Make<loadGame>("Load", Vector3.zero);
         Host.Frame();
         Assert.Equal(0, status.transform.position.x);
         Assert.Equal(100, status.health);

@@ -13,16 +13,9 @@ public class SceneFlowTests
     static GameObject Selected => EventSystem.current.currentSelectedGameObject;
     static readonly string[] Flags = { "isComingFromMenu", "hasSavedGame", "hardmode", "Language", "redMaterial" };
 
-    static T Add<T>(Vector3? at = null) where T : Component
-    {
-        var go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
-        if (at is Vector3 p) { go.transform.position = p; go.AddComponent<BoxCollider2D>().isTrigger = true; }
-        var c = go.AddComponent<T>();
-        Host.Fill(go);
-        go.SetActive(true);
-        return c;
-    }
+    static T Add<T>(Vector3? at = null) where T : Component => at is Vector3 p
+        ? World.Make<T>(typeof(T).Name, p, c => c.GetComponent<BoxCollider2D>().isTrigger = true, typeof(BoxCollider2D))
+        : World.Make<T>(typeof(T).Name, Vector3.zero);
 
     static MenuSystem Menu(string scene = "1.3.StartMenu")
     {

@@ -10,7 +10,7 @@ public class WeaponTests
     public void KnifeSlashOpensItsHitColliderAndHurtsTheEnemy()
     {
         Arena.Start().gotKnife = true;
-        var knife = Arena.Make("Knife", new Vector3(0.8f, 0.5f), typeof(Knife)).GetComponent<Knife>();
+        var knife = World.Make<Knife>("Knife", new Vector3(0.8f, 0.5f));
         var blade = knife._boxCollider.AddComponent<CircleCollider2D>();
         blade.isTrigger = true;
         blade.enabled = false;
@@ -110,12 +110,12 @@ public class WeaponTests
     {
         Arena.Start();
         new GameObject("Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-        var body = Arena.Make("Body", new Vector3(3, 0.5f), typeof(BoxCollider2D), typeof(BodyExplode)).GetComponent<BodyExplode>();
+        var body = World.Make<BodyExplode>("Body", new Vector3(3, 0.5f), null, typeof(BoxCollider2D));
         body.GetComponent<BoxCollider2D>().isTrigger = true;
-        var lamp = Arena.Make("Lamp", new Vector3(6, 0.5f), typeof(BoxCollider2D), typeof(itemExplode)).GetComponent<itemExplode>();
+        var lamp = World.Make<itemExplode>("Lamp", new Vector3(6, 0.5f), null, typeof(BoxCollider2D));
         lamp.GetComponent<BoxCollider2D>().isTrigger = true;
         lamp.ifLamp = true;
-        var scare = Arena.Make("Scare", new Vector3(-4, 0.5f), typeof(BoxCollider2D), typeof(BulletTriger)).GetComponent<BulletTriger>();
+        var scare = World.Make<BulletTriger>("Scare", new Vector3(-4, 0.5f), null, typeof(BoxCollider2D));
         scare.raptorFreak = true;
         var round = Arena.Round("BulletRifle", false);
         Host.Frame();
@@ -141,11 +141,11 @@ public class WeaponTests
     public void TurretTurnsToThePlayerAndFiresOnlyWhenItsRayMeetsHim()
     {
         World.Start();
-        var turret = Arena.Make("Turret", new Vector3(6, 0.5f), typeof(MissileWeapon)).GetComponent<MissileWeapon>();
+        var turret = World.Make<MissileWeapon>("Turret", new Vector3(6, 0.5f));
         turret.projectile = Host.Prefab("Missile");
         turret.projectile.AddComponent<Rigidbody2D>().gravityScale = 0;
         turret.projectileForce = 500;
-        var wall = Arena.Make("Crate", new Vector3(3, 0.5f), typeof(BoxCollider2D));
+        var wall = World.Make<BoxCollider2D>("Crate", new Vector3(3, 0.5f)).gameObject;
         Host.Frames(2);
         Assert.InRange(turret.transform.right.x, -1, -0.99f);
         Assert.Null(GameObject.Find("Missile(Clone)"));
