@@ -23,9 +23,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
         public void SetFloat(string name, float value) => parameters[name] = value;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0;
-        public void SetTrigger(string name) => parameters[name] = true;
-        public void Play(string stateName) => parameters["state"] = stateName;
     }
 
     /// <summary>Records each clip it played, in order, so the host can report the sounds.</summary>
@@ -33,7 +30,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool loop;
         public bool isPlaying { get; private set; }
         public readonly List<AudioClip> played = new List<AudioClip>();
         /// <summary>The volume scale of the last one-shot played.</summary>
@@ -53,7 +49,6 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX;
     }
     public class ParticleSystem : Component
     {
@@ -86,7 +81,6 @@ namespace UnityEngine
         public static Vector3 mousePosition;
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !before.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => !held.Contains(key) && before.Contains(key);
         public static float GetAxis(string axis)
         {
             bool plus = axis == "Horizontal" ? GetKey(KeyCode.D) || GetKey(KeyCode.RightArrow)
@@ -112,7 +106,6 @@ namespace UnityEngine
         /// <summary>Where the log goes; the host may set it, and nothing is printed otherwise.</summary>
         public static Action<string> output;
         public static void Log(object message) => output?.Invoke(message?.ToString());
-        public static void LogWarning(object message) => output?.Invoke("Warning: " + message);
         public static void LogError(object message) => output?.Invoke("Error: " + message);
         public static void LogException(Exception e) => output?.Invoke("Exception: " + e);
     }
@@ -155,7 +148,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") =>
             Values.TryGetValue(key ?? "", out var v) ? v : defaultValue;
         public static void SetString(string key, string value) => Values[key ?? ""] = value;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteAll() => Values.Clear();
         public static void Save()
         {

@@ -218,28 +218,19 @@ namespace UnityEngine
         static void Notify(Collider2D self, Collider2D other, bool trigger, string phase)
         {
             if (self.destroyed || !self.gameObject.activeInHierarchy) return;
-            object arg = trigger ? (object)other : new Collision2D { collider = other, otherCollider = self };
+            object arg = trigger ? (object)other : new Collision2D { collider = other };
             foreach (var c in self.gameObject.components.ToList())
                 if (c is MonoBehaviour b && b.awake && !b.destroyed)
                     Send(b, (trigger ? "OnTrigger" : "OnCollision") + phase + "2D", arg);
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var co = new Coroutine { owner = owner, methodName = name };
+            var co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             Advance(co);
             if (!co.done) coroutines.Add(co);
             return co;
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which)
-        {
-            foreach (var co in coroutines.Where(c => c.owner == owner && which(c)).ToList())
-            {
-                co.done = true;
-                coroutines.Remove(co);
-            }
         }
 
         static void StepCoroutine(Coroutine co)

@@ -19,7 +19,6 @@ namespace UnityEngine.InputSystem
         public InputActionType type { get; }
         public bool enabled { get; private set; }
         public event Action<CallbackContext> performed;
-        public event Action<CallbackContext> canceled;
 
         public InputAction(string name = null, InputActionType type = InputActionType.Value, string binding = null)
         {
@@ -87,7 +86,6 @@ namespace UnityEngine.InputSystem
                 triggeredFrame = Time.frameCount;
                 performed?.Invoke(new CallbackContext(this));
             }
-            else if (old != Vector2.zero && value == Vector2.zero) canceled?.Invoke(new CallbackContext(this));
         }
 
         public struct CallbackContext

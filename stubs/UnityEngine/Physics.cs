@@ -10,7 +10,6 @@ namespace UnityEngine
         public bool isTrigger;
         public Vector2 offset;
         public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
-        public Rigidbody2D attachedRigidbody => GetComponent<Rigidbody2D>();
         internal bool Live => enabled && !destroyed && gameObject.activeInHierarchy;
     }
 
@@ -58,18 +57,15 @@ namespace UnityEngine
     }
 
     public enum RigidbodyType2D { Dynamic, Kinematic, Static }
-    public enum ForceMode2D { Force, Impulse }
 
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
         public float gravityScale = 1, mass = 1;
         public RigidbodyType2D bodyType = RigidbodyType2D.Dynamic;
-        public bool isKinematic { get => bodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
+        public void AddForce(Vector2 force)
         {
-            if (bodyType != RigidbodyType2D.Dynamic) return;
-            velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
+            if (bodyType == RigidbodyType2D.Dynamic) velocity += force / mass * Time.fixedDeltaTime;
         }
 
         internal void Step(float dt)
@@ -83,10 +79,8 @@ namespace UnityEngine
     public class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
     }
 
     public struct RaycastHit2D
@@ -96,7 +90,6 @@ namespace UnityEngine
         public Vector2 normal { get; internal set; }
         public float distance { get; internal set; }
         public Transform transform => collider?.transform;
-        public Rigidbody2D rigidbody => collider?.attachedRigidbody;
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 
@@ -104,7 +97,6 @@ namespace UnityEngine
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
         public static Vector2 gravity = new Vector2(0, -9.81f);
-        public static bool queriesStartInColliders = true;
         internal static bool[,] ignored = new bool[32, 32];
 
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
@@ -131,10 +123,7 @@ namespace UnityEngine
             {
                 Bounds b = c.bounds;
                 if (b.Contains(origin))
-                {
-                    if (!queriesStartInColliders) continue;
                     return new RaycastHit2D { collider = c, point = origin, normal = -direction, distance = 0 };
-                }
                 float enter = 0, exit = distance;
                 Vector2 normal = Vector2.zero;
                 if (!Slab(origin.x, direction.x, b.min.x, b.max.x, ref enter, ref exit, ref normal, Vector2.right)) continue;

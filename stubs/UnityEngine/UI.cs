@@ -16,7 +16,6 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1;
     }
 
     public struct ColorBlock
@@ -29,7 +28,6 @@ namespace UnityEngine.UI
     {
         public bool interactable = true;
         public ColorBlock colors = new ColorBlock { colorMultiplier = 1, normalColor = Color.white, highlightedColor = Color.white, pressedColor = Color.grey, selectedColor = Color.white, disabledColor = Color.grey };
-        public void Select() => EventSystems.EventSystem.current?.SetSelectedGameObject(gameObject);
     }
     public class Button : Selectable { }
     public class Toggle : Selectable
@@ -67,7 +65,6 @@ namespace UnityEngine.SceneManagement
     {
         public string name { get; internal set; }
         public int buildIndex { get; internal set; }
-        public bool IsValid() => name != null;
     }
 
     public enum LoadSceneMode { Single }
