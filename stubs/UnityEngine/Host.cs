@@ -176,7 +176,7 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> Running() =>
             Objects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.ToList()).OfType<MonoBehaviour>()
-                .Where(b => b.enabled && b.awake && !b.destroyed && b.gameObject.activeInHierarchy);
+                .Where(b => b.enabled && b.awake && !b.destroyed);
 
         static void RunStarts()
         {
@@ -289,7 +289,6 @@ namespace UnityEngine
                 go.destroyed = true;
                 go.transform.parent?.children.Remove(go.transform);
                 all.Remove(go);
-                coroutines.RemoveAll(co => co.owner.gameObject == go);
             }
             else if (obj is Component c && !(c is Transform))
             {

@@ -109,7 +109,7 @@ namespace UnityEngine
         internal static IEnumerable<Collider2D> Colliders(int layerMask)
         {
             foreach (var go in Host.Objects())
-                if ((layerMask & (1 << go.layer)) != 0 && go.activeInHierarchy)
+                if ((layerMask & (1 << go.layer)) != 0)
                     foreach (var c in go.GetComponents<Collider2D>())
                         if (c.Live) yield return c;
         }
