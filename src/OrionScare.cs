@@ -12,7 +12,6 @@ public class OrionScare : MonoBehaviour
     private GameManager _gm;
     private Animator _animator;
     private BoxCollider2D _box;
-    private bool _isSaved;
 
     void Start()
     {
@@ -44,21 +43,11 @@ public class OrionScare : MonoBehaviour
     {
         if (collider.tag == "Player" && !openMode)
         {
+            // openMode is never cleared, so the name is added to gm.savedItems once and the next
+            // save marks it with 1.
             openMode = true;
-            SaveThis();
-        }
-    }
-
-    /// <summary>
-    /// Adds this object's name to gm.savedItems once, so the next save marks it with 1.
-    /// </summary>
-    private void SaveThis()
-    {
-        if (!_isSaved)
-        {
             _gm.savedItems[_gm.savedCounter] = name;
             _gm.savedCounter++;
-            _isSaved = true;
         }
     }
 }
