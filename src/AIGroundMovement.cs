@@ -575,9 +575,11 @@ public class AIGroundMovement : MonoBehaviour
     }
     public void TakeDamage(int damage)
     {
+        // A dead enemy takes no more hits, so a kill counts once.
+        if (isDead) return;
         health -= damage;
-        // The stun starts before the death check. Dead is set after it in the same call, so a
-        // lethal hit ends in Dead unless the stun timer later overwrites it.
+        // The stun starts before the death check. Dead is set after it in the same call, and the
+        // stun timer leaves a dead enemy Dead.
         StartCoroutine("StunnAnimation");
         if (health <= 0)
         {
@@ -589,6 +591,7 @@ public class AIGroundMovement : MonoBehaviour
     
     public void TakeDamageShootGun(int damage)
     {
+        if (isDead) return;
         health -= damage;
         StartCoroutine("KnockBackAnimation");
         if (health <= 0)
@@ -643,7 +646,7 @@ public class AIGroundMovement : MonoBehaviour
     }
     
     /// <summary>
-    /// Holds Stunn for 0.4 s, then always resumes the chase.
+    /// Holds Stunn for 0.4 s, then resumes the chase unless the enemy died meanwhile.
     /// </summary>
     IEnumerator StunnAnimation()
     {
@@ -651,7 +654,7 @@ public class AIGroundMovement : MonoBehaviour
         
         yield return new WaitForSeconds(0.4f);
 
-        groundMovementState = GroundMovementState.MoveTowards;
+        if (!isDead) groundMovementState = GroundMovementState.MoveTowards;
     }
     /// <summary>
     /// Pushes the enemy +1 unit on x over 1.4 s whatever its facing. The transform is set directly,
@@ -676,7 +679,7 @@ public class AIGroundMovement : MonoBehaviour
         
         yield return new WaitForSeconds(0f);
 
-        groundMovementState = GroundMovementState.MoveTowards;
+        if (!isDead) groundMovementState = GroundMovementState.MoveTowards;
     }
     
     
@@ -721,7 +724,7 @@ public class AIGroundMovement : MonoBehaviour
             }   
         }
         
-        groundMovementState = GroundMovementState.MoveTowards;
+        if (!isDead) groundMovementState = GroundMovementState.MoveTowards;
     }
     
     /// <summary>
@@ -765,7 +768,7 @@ public class AIGroundMovement : MonoBehaviour
         
 
 
-        groundMovementState = GroundMovementState.MoveTowards;
+        if (!isDead) groundMovementState = GroundMovementState.MoveTowards;
     }
 
     /// <summary>

@@ -131,6 +131,32 @@ public class EnemyTests
     }
 
     [Fact]
+    public void AGunKillCountsOnceAndTheEnemyStaysDead()
+    {
+        var pc = Arena.Start();
+        pc.gotShootGun = true;
+        PlayerPrefs.SetInt("shootGunBulletTemp", 1);
+        var z = Arena.Zombie(3);
+        z.health = 10;
+        Arena.Fire();
+        Host.Frames(100);
+        Assert.Equal(S.Dead, z.groundMovementState);
+        Assert.Equal(1, PlayerPrefs.GetInt("zombieKillerMaterialTemp"));
+
+        pc.gotShootGun = false;
+        pc.gotHandGun = true;
+        PlayerPrefs.SetInt("handGunBulletTemp", 1);
+        z = Arena.Zombie(3);
+        z.health = 10;
+        Arena.Fire();
+        Host.Frames(100);
+        Assert.Equal(S.Dead, z.groundMovementState);
+        Assert.False(z._animator.GetBool("walk"));
+        Assert.Equal(2, PlayerPrefs.GetInt("zombieKillerMaterialTemp"));
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
     public void EnemyDuckGrabsAndLeavesAHiddenOrDeadPlayer()
     {
         var pc = Arena.Start();
