@@ -113,7 +113,7 @@ public class ButtonManager : MonoBehaviour
 
     /// <summary>
     /// This starts a normal game and wipes any save without asking. The Language that DeleteAll
-    /// erases is not written back here.
+    /// erases is written back after LoadScene, as in NewGameNormal.
     /// </summary>
     public void NewGameNormalAgain(string newGameLevel)
     {
@@ -123,19 +123,33 @@ public class ButtonManager : MonoBehaviour
             SaveManager.SetInt("hasSavedGame",0);
             SaveManager.SetInt("hardmode",0);
             SceneManager.LoadScene (newGameLevel);
+            if (eng) {
+                LanguageEnglish();
+            } else if (jap) {
+                LanguageJapanese();
+            } else if (spa) {
+                LanguageSpanish();
+            }
             } else if(!_gm.nintendoSwitch) {
             PlayerPrefs.DeleteAll();
             PlayerPrefs.SetInt("isComingFromMenu",1);
             PlayerPrefs.SetInt("hasSavedGame",0);
             PlayerPrefs.SetInt("hardmode",0);
             SceneManager.LoadScene (newGameLevel);
+            if (eng) {
+                LanguageEnglish();
+            } else if (jap) {
+                LanguageJapanese();
+            } else if (spa) {
+                LanguageSpanish();
+            }
         }
         
     }
 
     /// <summary>
-    /// This is the same reset as a normal new game except hardmode is 1. Language is not written
-    /// back after DeleteAll.
+    /// This is the same reset as a normal new game except hardmode is 1. Language is written back
+    /// after DeleteAll.
     /// </summary>
     public void NewGameHardCore(string newGameLevel)
     {
@@ -145,12 +159,26 @@ public class ButtonManager : MonoBehaviour
         SaveManager.SetInt("hasSavedGame",0);
         SaveManager.SetInt("hardmode",1);
         SceneManager.LoadScene (newGameLevel);
+        if (eng) {
+            LanguageEnglish();
+        } else if (jap) {
+            LanguageJapanese();
+        } else if (spa) {
+            LanguageSpanish();
+        }
         } else if(!_gm.nintendoSwitch) {
             PlayerPrefs.DeleteAll();
             PlayerPrefs.SetInt("isComingFromMenu",1);
             PlayerPrefs.SetInt("hasSavedGame",0);
             PlayerPrefs.SetInt("hardmode",1);
             SceneManager.LoadScene (newGameLevel);
+            if (eng) {
+                LanguageEnglish();
+            } else if (jap) {
+                LanguageJapanese();
+            } else if (spa) {
+                LanguageSpanish();
+            }
         }
         
     }

@@ -530,8 +530,8 @@ public class MenuSystem : MonoBehaviour
     }
 
     /// <summary>
-    /// Same wipe as a normal new game, but sets hardmode to 1. No language is written back, so the
-    /// "Language" key stays absent after DeleteAll.
+    /// Same wipe as a normal new game, but sets hardmode to 1. The chosen language is written back
+    /// after DeleteAll, as the other new games do.
     /// </summary>
     public void NewGameHardCore(string newGameLevel)
     {
@@ -544,6 +544,26 @@ public class MenuSystem : MonoBehaviour
             SaveManager.SetInt("hardmode", 1);
             SceneManager.LoadScene(newGameLevel);
 
+            if (eng)
+            {
+                LanguageEnglish();
+            }
+
+            if (jap)
+            {
+                LanguageJapanese();
+            }
+
+            if (spa)
+            {
+                LanguageSpanish();
+            }
+
+            if (fra)
+            {
+                LanguageFrence();
+            }
+
         }
         else if (!_gm.nintendoSwitch)
         {
@@ -554,6 +574,26 @@ public class MenuSystem : MonoBehaviour
                 PlayerPrefs.SetInt("hasSavedGame", 0);
                 PlayerPrefs.SetInt("hardmode", 1);
                 SceneManager.LoadScene(newGameLevel);
+
+                if (eng)
+                {
+                    LanguageEnglish();
+                }
+
+                if (jap)
+                {
+                    LanguageJapanese();
+                }
+
+                if (spa)
+                {
+                    LanguageSpanish();
+                }
+
+                if (fra)
+                {
+                    LanguageFrence();
+                }
             
         }
     }

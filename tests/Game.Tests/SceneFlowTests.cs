@@ -131,6 +131,39 @@ public class SceneFlowTests
         Assert.Empty(Host.errors);
     }
 
+    [Theory, InlineData(false), InlineData(true)]
+    public void HardCoreAndStartOverNewGamesKeepTheChosenLanguage(bool sw)
+    {
+        ButtonManager Buttons()
+        {
+            Menu();
+            World.Get<GameManager>("GameManager").nintendoSwitch = sw;
+            var made = Add<ButtonManager>();
+            Host.Frame();
+            return made;
+        }
+        int Language()
+        {
+            Host.Frame();
+            Assert.Equal("2.Level", Scene);
+            return sw ? SaveManager.GetInt("Language", 0) : PlayerPrefs.GetInt("Language");
+        }
+        Buttons();
+        var m = World.Get<MenuSystem>("PanelLanguage");
+        m.LanguageFrence();
+        m.NewGameHardCore("2.Level");
+        Assert.Equal(3, Language());
+        var b = Buttons();
+        b.LanguageJapanese();
+        b.NewGameHardCore("2.Level");
+        Assert.Equal(1, Language());
+        b = Buttons();
+        b.LanguageSpanish();
+        b.NewGameNormalAgain("2.Level");
+        Assert.Equal(2, Language());
+        Assert.Empty(Host.errors);
+    }
+
     [Fact]
     public void LanguageChoicesAreStoredShownAndFollowGameManager()
     {
