@@ -65,7 +65,7 @@ public static class Play
         player.tag = "Player";
         player.GetComponent<BoxCollider2D>().size = new Vector2(1, 2);
         player.transform.position = new Vector3(0, 0.5f, 0);
-        player.GetComponent<PlayerController>().layerMask = 1 << 8 | 1 << 9 | 1 << 10 | 1 << 11;
+        player.GetComponent<CharacterController2D>().platformMask = player.GetComponent<PlayerController>().layerMask = 1 << 8 | 1 << 9 | 1 << 10 | 1 << 11;
 
         foreach (var go in made) Host.Fill(go);
         foreach (var go in made) go.SetActive(true);

@@ -101,7 +101,10 @@ namespace UnityEngine
 
         public static Quaternion LookRotation(Vector3 forward, Vector3 up)
         {
-            Vector3 f = forward.normalized, r = Vector3.Cross(up, f).normalized, u = Vector3.Cross(f, r);
+            Vector3 f = forward.normalized, r = Vector3.Cross(up, f).normalized;
+            // Forward along up: any right at a right angle to forward still turns +z to forward.
+            if (r == Vector3.zero) r = Vector3.Cross(Math.Abs(f.x) < 0.9f ? Vector3.right : Vector3.up, f).normalized;
+            Vector3 u = Vector3.Cross(f, r);
             float trace = r.x + u.y + f.z;
             if (trace > 0)
             {

@@ -196,12 +196,18 @@ namespace UnityEngine
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
-            Vector3 pos = position; Quaternion rot = rotation;
-            bool was = gameObject.activeInHierarchy;
+            Vector3 pos = position, scale = lossyScale; Quaternion rot = rotation;
+            bool was = gameObject.activeInHierarchy, kept = root.gameObject.keepOnLoad;
             _parent?.children.Remove(this);
             _parent = p;
             p?.children.Add(this);
-            if (worldPositionStays) { position = pos; rotation = rot; }
+            // An object taken out of the hierarchy stays in the scene it was in: a child of a kept root stays kept.
+            if (p == null) gameObject.keepOnLoad = kept;
+            if (worldPositionStays)
+            {
+                Vector3 ps = p == null ? Vector3.one : p.lossyScale;
+                position = pos; rotation = rot; localScale = new Vector3(scale.x / ps.x, scale.y / ps.y, scale.z / ps.z);
+            }
             if (was != gameObject.activeInHierarchy) Host.ActiveChanged(gameObject, !was);
         }
     }

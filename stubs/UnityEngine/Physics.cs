@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's 2D physics (Collider2D, BoxCollider2D, Rigidbody2D, Physics2D):
-// axis-aligned collider bounds, ray casts against them, and simple rigid body motion.
+// axis-aligned collider bounds, ray casts against them, and simple rigid body motion that comes to
+// rest on the solid colliders below.
 using System;
 using System.Collections.Generic;
 
@@ -72,7 +73,20 @@ namespace UnityEngine
         {
             if (bodyType == RigidbodyType2D.Static) return;
             if (bodyType == RigidbodyType2D.Dynamic) velocity += Physics2D.gravity * gravityScale * dt;
-            transform.position += (Vector3)(velocity * dt);
+            Vector3 move = velocity * dt;
+            // A dynamic body comes to rest on the solid colliders under it.
+            var own = GetComponent<Collider2D>();
+            if (bodyType == RigidbodyType2D.Dynamic && own != null && !own.isTrigger && move.y < 0)
+            {
+                Bounds b = own.bounds;
+                foreach (Bounds o in Physics2D.Solids(own, ~0))
+                    if (b.min.x < o.max.x && b.max.x > o.min.x && o.max.y <= b.min.y + 1e-4f && o.max.y - b.min.y > move.y)
+                    {
+                        move.y = o.max.y - b.min.y;
+                        velocity.y = 0;
+                    }
+            }
+            transform.position += move;
         }
     }
 
@@ -114,6 +128,15 @@ namespace UnityEngine
                         if (c.Live) yield return c;
         }
 
+        /// <summary>The bounds of the live non-trigger colliders in the mask that the collider's layer meets, its own object's aside.</summary>
+        internal static List<Bounds> Solids(Collider2D self, int layerMask)
+        {
+            var solids = new List<Bounds>();
+            foreach (var other in Colliders(layerMask))
+                if (!other.isTrigger && other.gameObject != self.gameObject && !ignored[self.gameObject.layer, other.gameObject.layer]) solids.Add(other.bounds);
+            return solids;
+        }
+
         /// <summary>Nearest collider whose bounds the ray meets within distance.</summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
         {
@@ -139,7 +162,7 @@ namespace UnityEngine
             if (Math.Abs(d) < 1e-8f) return o >= min && o <= max;
             float t1 = (min - o) / d, t2 = (max - o) / d;
             Vector2 n = -axis;
-            if (t1 > t2) { (t1, t2) = (t2, t1); n = axis; }
+            if (d < 0) { (t1, t2) = (t2, t1); n = axis; }
             if (t1 > enter) { enter = t1; normal = n; }
             exit = Math.Min(exit, t2);
             return enter <= exit;

@@ -86,6 +86,9 @@ public class AudioTests
         var look = Add<RotateTowards>(Vector3.zero);
         look.target = new GameObject("Target").transform;
         look.target.position = new Vector3(3, 4, 0);
+        var lamp = Add<RotateTowards>(Vector3.zero);
+        lamp.target = player.transform;
+        lamp.transform.position = player.transform.position + Vector3.up * 5;
         var moving = Add<MovingPlatform>(Vector3.right * 20);
         World.Get<BoxCollider2D>("Ground").enabled = false;
         var floor = Add<CollapsablePlatform>(new Vector3(0, -1, 0));
@@ -102,6 +105,7 @@ public class AudioTests
         Assert.Equal(325f, r2.transform.eulerAngles.z, 2);
         Assert.Equal(0.6f, look.transform.right.x, 3);
         Assert.Equal(0.8f, look.transform.right.y, 3);
+        Assert.Equal(-1f, lamp.transform.right.y, 3);
         Assert.Equal(5f, moving.difference.x, 3);
         Assert.Equal(RigidbodyType2D.Dynamic, body.bodyType);
         Assert.Equal(3f, body.mass);

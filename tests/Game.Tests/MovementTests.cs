@@ -76,18 +76,26 @@ public class MovementTests
     public void GroundIsFoundByRaysAndPlatformsCarryOrCollapse()
     {
         Begin();
-        Box(new Vector3(20, 0.5f), new Vector2(4, 1), 9);
-        pc.transform.position = new Vector3(20, 2);
-        Host.Frames(2);
+        var edge = new GameObject("OneWay") { layer = 9 };
+        edge.transform.position = new Vector3(20, 3);
+        edge.AddComponent<EdgeCollider2D>().points = new[] { new Vector2(-2, 0), new Vector2(2, 0) };
+        pc.transform.position = new Vector3(20, 4.5f);
+        Host.Frames(20);
         Assert.Equal(GlobalTypes.GroundType.OneWayPlatform, pc._groundType);
+        Assert.False(pc.isSlopeSliding);
+        Near(20, 4);
 
-        var moving = Box(new Vector3(40, 0.5f), new Vector2(4, 1), 10);
+        var moving = Box(new Vector3(40, 0.5f), Vector2.one, 10);
+        moving.transform.localScale = new Vector3(4, 1, 1);
         moving.AddComponent<MovingPlatform>();
         pc.transform.position = new Vector3(40, 2);
         Host.Frames(2);
         Assert.Equal(GlobalTypes.GroundType.MovingPlatform, pc._groundType);
         for (int i = 0; i < 10; i++) { moving.transform.position += new Vector3(0.1f, 0); Host.Frame(); }
         Near(41, 2);
+        while (pc.transform.position.x < 44.5f) Host.Frame(KeyCode.D);
+        Host.Frames(30);
+        Assert.InRange(pc.transform.position.y, 0.45f, 0.55f);
 
         var falling = Box(new Vector3(60, 0.5f), new Vector2(4, 1), 11);
         var body = falling.AddComponent<Rigidbody2D>();
@@ -96,9 +104,9 @@ public class MovementTests
         pc.transform.position = new Vector3(60, 2);
         Host.Frames(2);
         Assert.Equal(RigidbodyType2D.Dynamic, body.bodyType);
-        Host.Frames(10);
-        Assert.True(falling.transform.position.y < 0.3f);
-        Assert.True(pc.transform.position.y < 1.8f);
+        Host.Frames(150);
+        Assert.Equal(0, falling.transform.position.y, 2);
+        Near(60, 1.5f);
         Assert.Empty(Host.errors);
     }
 
@@ -325,8 +333,8 @@ public class MovementTests
 
         pc.transform.position = new Vector3(40, 0.5f);
         World.Zone("Respawning", pc.transform.position, new Vector2(2, 3));
-        Host.Frame();
-        Assert.Equal(0, pc.transform.position.x, 2);
+        Host.Frames(50);
+        Near(0, 0.5f);
         Assert.Empty(Host.errors);
     }
 }

@@ -245,7 +245,8 @@ public class SceneFlowTests
     {
         var player = World.Start();
         var ui = World.Get<Image>("UIContinue");
-        foreach (var n in new[] { "Player", "GameManager", "UIContinue", "AudioManager", "PanelLanguage", "EventSystem" })
+        player.transform.SetParent(new GameObject("Kept").transform);
+        foreach (var n in new[] { "Kept", "GameManager", "UIContinue", "AudioManager", "PanelLanguage", "EventSystem" })
             Object.DontDestroyOnLoad(GameObject.Find(n));
         var a = Add<LevelLoader>(player.transform.position);
         a.NextScene = "3.Level";
@@ -272,6 +273,8 @@ public class SceneFlowTests
         Add<LevelLoader>(new Vector3(50, 0.5f, 0)).thisStagePointName = "C";
         Host.Frame();
         Assert.Equal(30, player.transform.position.x);
+        Host.Frames(5);
+        Assert.Null(player.transform.parent);
         var s = Add<LevelSelect>();
         s.subwayPointName = "S";
         Host.Frame();
