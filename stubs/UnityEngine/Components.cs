@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's built-in components and assets (Animator, AudioSource,
-// renderers, Camera, ParticleSystem, Sprite, AudioClip, TextAsset), the editor attributes, and
+// renderers, Camera, ParticleSystem, AudioClip, TextAsset), the editor attributes, and
 // the static services (Debug, Application, Time, PlayerPrefs).
 using System;
 using System.Collections.Generic;
@@ -7,7 +7,6 @@ using System.IO;
 
 namespace UnityEngine
 {
-    public class Sprite : Object { }
     public class AudioClip : Object { }
     public class TextAsset : Object
     {
@@ -36,7 +35,6 @@ namespace UnityEngine
         public float lastVolumeScale;
         public void Play() { isPlaying = clip != null; if (clip != null) played.Add(clip); }
         public void Stop() => isPlaying = false;
-        public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1);
         public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) { played.Add(c); lastVolumeScale = volumeScale; } }
     }
 
@@ -45,16 +43,10 @@ namespace UnityEngine
         public bool enabled = true;
         public int sortingOrder;
     }
-    public class SpriteRenderer : Renderer
-    {
-        public Sprite sprite;
-        public Color color = Color.white;
-    }
+    public class SpriteRenderer : Renderer { }
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public void Play() { }
     }
     public class Camera : Behaviour
     {
@@ -64,14 +56,10 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 pos) => new Ray(new Vector3(pos.x, pos.y, transform.position.z), Vector3.forward);
     }
 
+    /// <summary>The keys that InputMaster binds or a script reads.</summary>
     public enum KeyCode
     {
-        None, Backspace, Tab, Return, Escape, Space, Delete,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow, DownArrow, RightArrow, LeftArrow, PageUp, PageDown,
-        F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-        LeftShift, RightShift, LeftControl, RightControl, LeftAlt, RightAlt, Mouse0, Mouse1,
+        Escape, Space, A, D, E, F, I, J, K, L, Q, R, S, W, X, UpArrow, DownArrow, F1, LeftShift, LeftControl,
     }
 
     /// <summary>The old input manager: the keys the host holds this frame.</summary>
@@ -83,14 +71,11 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !before.Contains(key);
         public static float GetAxis(string axis)
         {
-            bool plus = axis == "Horizontal" ? GetKey(KeyCode.D) || GetKey(KeyCode.RightArrow)
-                : axis == "Vertical" && (GetKey(KeyCode.W) || GetKey(KeyCode.UpArrow));
-            bool minus = axis == "Horizontal" ? GetKey(KeyCode.A) || GetKey(KeyCode.LeftArrow)
-                : axis == "Vertical" && (GetKey(KeyCode.S) || GetKey(KeyCode.DownArrow));
+            bool plus = axis == "Vertical" && (GetKey(KeyCode.W) || GetKey(KeyCode.UpArrow));
+            bool minus = axis == "Vertical" && (GetKey(KeyCode.S) || GetKey(KeyCode.DownArrow));
             return (plus ? 1 : 0) - (minus ? 1 : 0);
         }
-        public static bool GetButtonDown(string button) =>
-            button == "Jump" ? GetKeyDown(KeyCode.Space) : button == "Fire1" && GetKeyDown(KeyCode.Mouse0);
+        public static bool GetButtonDown(string button) => button == "Jump" && GetKeyDown(KeyCode.Space);
     }
 
     public static class Time
@@ -161,11 +146,11 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+    public class SpaceAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)]
-    public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
+    public class TextAreaAttribute : Attribute { public TextAreaAttribute(int minLines, int maxLines) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {

@@ -15,14 +15,12 @@ namespace UnityEngine.InputSystem
         Vector2 value;
         int triggeredFrame = -1;
 
-        public string name { get; }
         public InputActionType type { get; }
         public bool enabled { get; private set; }
         public event Action<CallbackContext> performed;
 
         public InputAction(string name = null, InputActionType type = InputActionType.Value, string binding = null)
         {
-            this.name = name;
             this.type = type;
             if (binding != null) AddBinding(binding);
         }
@@ -42,20 +40,11 @@ namespace UnityEngine.InputSystem
             }
         }
 
-        /// <summary>"&lt;Keyboard&gt;/e" names KeyCode.E; digits, arrows and a few others by their control names.</summary>
+        /// <summary>"&lt;Keyboard&gt;/e" names KeyCode.E; "leftCtrl" names LeftControl.</summary>
         static KeyCode KeyOf(string path)
         {
             string control = path.Substring(path.LastIndexOf('/') + 1);
-            switch (control)
-            {
-                case "enter": return KeyCode.Return;
-                case "upArrow": return KeyCode.UpArrow;
-                case "downArrow": return KeyCode.DownArrow;
-                case "leftArrow": return KeyCode.LeftArrow;
-                case "rightArrow": return KeyCode.RightArrow;
-                case "ctrl": case "leftCtrl": return KeyCode.LeftControl;
-            }
-            if (control.Length == 1 && char.IsDigit(control[0])) control = "Alpha" + control;
+            if (control == "leftCtrl") return KeyCode.LeftControl;
             return (KeyCode)Enum.Parse(typeof(KeyCode), control, true);
         }
 
@@ -84,15 +73,10 @@ namespace UnityEngine.InputSystem
             if (performs)
             {
                 triggeredFrame = Time.frameCount;
-                performed?.Invoke(new CallbackContext(this));
+                performed?.Invoke(new CallbackContext());
             }
         }
 
-        public struct CallbackContext
-        {
-            public InputAction action { get; }
-            internal CallbackContext(InputAction action) { this.action = action; }
-            public TValue ReadValue<TValue>() where TValue : struct => action.ReadValue<TValue>();
-        }
+        public struct CallbackContext { }
     }
 }

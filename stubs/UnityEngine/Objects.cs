@@ -28,7 +28,6 @@ namespace UnityEngine
         public override int GetHashCode() => id;
         public override string ToString() => name;
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Host.Clone(original, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
             => (T)Host.Clone(original, position, rotation);
         public static void Destroy(Object obj, float t = 0) => Host.ScheduleDestroy(obj, t);
@@ -123,9 +122,7 @@ namespace UnityEngine
         public Transform transform => gameObjectRef.transform;
         public override string name { get => gameObjectRef.name; set => gameObjectRef.name = value; }
         public string tag { get => gameObjectRef.tag; set => gameObjectRef.tag = value; }
-        public bool CompareTag(string t) => gameObjectRef.tag == t;
         public T GetComponent<T>() => gameObjectRef.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObjectRef.GetComponent(type);
         public T GetComponentInChildren<T>() => gameObjectRef.GetComponentInChildren<T>();
     }
 
@@ -180,8 +177,6 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
-        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -191,7 +186,6 @@ namespace UnityEngine
         }
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
         public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)

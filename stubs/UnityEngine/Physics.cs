@@ -9,7 +9,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
         public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
         internal bool Live => enabled && !destroyed && gameObject.activeInHierarchy;
     }
@@ -23,7 +22,7 @@ namespace UnityEngine
             {
                 Vector3 s = transform.lossyScale;
                 var scale = new Vector3(Math.Abs(s.x), Math.Abs(s.y), 1);
-                return new Bounds(transform.position + new Vector3(offset.x * s.x, offset.y * s.y), Vector3.Scale(size, scale));
+                return new Bounds(transform.position, Vector3.Scale(size, scale));
             }
         }
     }
@@ -36,7 +35,7 @@ namespace UnityEngine
             get
             {
                 float r = radius * Math.Max(Math.Abs(transform.lossyScale.x), Math.Abs(transform.lossyScale.y));
-                return new Bounds(transform.TransformPoint(offset), new Vector3(2 * r, 2 * r));
+                return new Bounds(transform.position, new Vector3(2 * r, 2 * r));
             }
         }
     }
@@ -49,7 +48,7 @@ namespace UnityEngine
         {
             get
             {
-                Vector3 a = transform.TransformPoint(points[0] + offset), b = transform.TransformPoint(points[points.Length - 1] + offset);
+                Vector3 a = transform.TransformPoint(points[0]), b = transform.TransformPoint(points[points.Length - 1]);
                 var min = new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y));
                 var max = new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y));
                 return new Bounds((min + max) / 2, max - min);
@@ -94,7 +93,6 @@ namespace UnityEngine
     {
         public Collider2D collider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
     }
 
     public struct RaycastHit2D

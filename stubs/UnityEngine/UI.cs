@@ -13,10 +13,7 @@ namespace UnityEngine.UI
     {
         public string text = "";
     }
-    public class Image : Graphic
-    {
-        public Sprite sprite;
-    }
+    public class Image : Graphic { }
 
     public struct ColorBlock
     {
@@ -67,8 +64,6 @@ namespace UnityEngine.SceneManagement
         public int buildIndex { get; internal set; }
     }
 
-    public enum LoadSceneMode { Single }
-
     public static class SceneUtility
     {
         public static string GetScenePathByBuildIndex(int buildIndex) =>
@@ -81,8 +76,6 @@ namespace UnityEngine.SceneManagement
         internal static readonly List<AsyncOperation> loading = new List<AsyncOperation>();
         internal static int? pending;
 
-        /// <summary>Called after each load, when the old scene's objects are gone; the host builds the new ones here.</summary>
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
         public static int sceneCountInBuildSettings => Host.buildScenes.Length;
         public static Scene GetActiveScene() => active;
 
@@ -108,7 +101,6 @@ namespace UnityEngine.SceneManagement
         internal static void Activate(int index)
         {
             active = new Scene { name = Host.buildScenes[index], buildIndex = index };
-            sceneLoaded?.Invoke(active, LoadSceneMode.Single);
         }
     }
 }
