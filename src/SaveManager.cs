@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
 using UnityEngine;
@@ -89,8 +88,7 @@ public static class SaveManager
     }
 
     /// <summary>
-    /// A missing file gives an empty store. A file that cannot be read as a save is logged and
-    /// also gives an empty store, which the next Save overwrites.
+    /// A missing file gives an empty store.
     /// </summary>
     private static SaveData Load()
     {
@@ -99,33 +97,6 @@ public static class SaveManager
         {
             return new SaveData();
         }
-
-        SaveData data = null;
-        try
-        {
-            data = JsonSerializer.Deserialize<SaveData>(File.ReadAllText(path), Options);
-        }
-        catch (JsonException e)
-        {
-            Debug.Log("SaveManager: " + path + " is not a save file (" + e.Message + ")");
-        }
-
-        if (data == null)
-        {
-            data = new SaveData();
-        }
-        if (data.SavedInt == null)
-        {
-            data.SavedInt = new Dictionary<string, int>();
-        }
-        if (data.SavedFloat == null)
-        {
-            data.SavedFloat = new Dictionary<string, float>();
-        }
-        if (data.SavedString == null)
-        {
-            data.SavedString = new Dictionary<string, string>();
-        }
-        return data;
+        return JsonSerializer.Deserialize<SaveData>(File.ReadAllText(path), Options);
     }
 }
