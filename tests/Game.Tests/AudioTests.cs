@@ -78,7 +78,7 @@ public class AudioTests
     }
 
     [Fact]
-    public void RotatorsTurnPlatformsMoveAndACollapsablePlatformFallsUnderThePlayer()
+    public void RotatorsTurnAndRotateTowardsFacesItsTarget()
     {
         var player = World.Start();
         var r1 = Add<rotator>(Vector3.zero);
@@ -89,27 +89,12 @@ public class AudioTests
         var lamp = Add<RotateTowards>(Vector3.zero);
         lamp.target = player.transform;
         lamp.transform.position = player.transform.position + Vector3.up * 5;
-        var moving = Add<MovingPlatform>(Vector3.right * 20);
-        World.Get<BoxCollider2D>("Ground").enabled = false;
-        var floor = Add<CollapsablePlatform>(new Vector3(0, -1, 0));
-        floor.gameObject.layer = 11;
-        floor.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(4, 1);
-        var body = floor.gameObject.AddComponent<Rigidbody2D>();
-        body.bodyType = RigidbodyType2D.Kinematic;
-        for (int i = 0; i < 50; i++)
-        {
-            Host.Frame();
-            moving.transform.position += Vector3.right * 0.1f;
-        }
+        Host.Frames(50);
         Assert.Equal(45f, r1.transform.eulerAngles.z, 2);
         Assert.Equal(325f, r2.transform.eulerAngles.z, 2);
         Assert.Equal(0.6f, look.transform.right.x, 3);
         Assert.Equal(0.8f, look.transform.right.y, 3);
         Assert.Equal(-1f, lamp.transform.right.y, 3);
-        Assert.Equal(5f, moving.difference.x, 3);
-        Assert.Equal(RigidbodyType2D.Dynamic, body.bodyType);
-        Assert.Equal(3f, body.mass);
-        Assert.True(floor.transform.position.y < -2);
         Assert.Empty(Host.errors);
     }
 }

@@ -45,7 +45,7 @@ public class PhoneTests
         Assert.Equal(x, player.transform.position.x);
         Press(KeyCode.Escape);
         Assert.False(gm.GameIsPaused || pc.playerStop || gm.animator.GetBool("IsOpen"));
-        Assert.Equal("SFX4", Last);
+        Assert.Equal(new[] { "SFX0", "SFX4" }, audio.played.Select(c => c.name));
         Assert.Equal(gm.noButtonExit, Selected);
         Host.Frames(10, KeyCode.D);
         Assert.True(player.transform.position.x > x);

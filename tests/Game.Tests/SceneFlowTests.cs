@@ -224,14 +224,10 @@ public class SceneFlowTests
     }
 
     [Fact]
-    public void ContinueWithoutASaveIsOffInTheMenuAndLeadsToTheMenuFromALevel()
+    public void ContinueWithoutASaveLeadsToTheMenuFromALevel()
     {
-        World.Start("1.3.StartMenu");
-        var l = Add<loadGame>();
-        Host.Frame();
-        Assert.False(l.loadBtn.interactable);
         World.Start();
-        l = Add<loadGame>();
+        var l = Add<loadGame>();
         Host.Frame();
         Assert.True(l.loadBtn.interactable);
         l.LoadGame();

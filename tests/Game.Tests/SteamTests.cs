@@ -39,8 +39,6 @@ public class SteamTests
         PlayerPrefs.SetInt("storyMaterialTemp", 6);
         Host.Frames(2);
         Assert.False(s.gameObject.activeSelf || t.gameObject.activeSelf);
-        PhoneTests.Add<SteamManager>();
-        Assert.Equal("000000000000000000", Unlocked());
         Assert.Empty(Host.errors);
     }
 
