@@ -98,8 +98,10 @@ public static class Play
         {
             var words = input.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
             int frames = int.TryParse(words.Last(), out int n) ? n : 1;
-            var keys = words.Where(w => w != "-" && !int.TryParse(w, out _))
-                .Select(w => Words.TryGetValue(w.ToLowerInvariant(), out var k) ? k : Enum.Parse<KeyCode>(w, true)).ToArray();
+            var named = words.Where(w => w != "-" && !int.TryParse(w, out _)).ToList();
+            string unknown = named.FirstOrDefault(w => !Words.ContainsKey(w.ToLowerInvariant()) && !Enum.TryParse<KeyCode>(w, true, out _));
+            if (unknown != null) { Console.WriteLine($"\"{unknown}\" is not a key"); continue; }
+            var keys = named.Select(w => Words.TryGetValue(w.ToLowerInvariant(), out var k) ? k : Enum.Parse<KeyCode>(w, true)).ToArray();
             for (int i = 0; i < frames; i++)
             {
                 Host.Frame(keys);
