@@ -350,7 +350,7 @@ public class AIGroundMovement : MonoBehaviour
             {
                 // Jump sets the upward speed every grounded frame it is in. JumpAndWait flips the
                 // state to Stop at once, so only one coroutine starts per jump, then Jump returns
-                // after 3 s and the cycle repeats.
+                // after 3 s and the cycle repeats; a dead enemy stays Dead.
                 _moveDirection.y = jumpSpeed;
                 
                 if (jumpForward && _isFacingLeft)
@@ -419,7 +419,7 @@ public class AIGroundMovement : MonoBehaviour
                 else
                 {
                     // ArriveAtWaypoint forces Patrol after 2 s even if Stop has meanwhile switched
-                    // to MoveTowards.
+                    // to MoveTowards; a dead enemy stays Dead.
                     StartCoroutine("ArriveAtWaypoint");
                 }
             }
@@ -773,18 +773,18 @@ public class AIGroundMovement : MonoBehaviour
 
     /// <summary>
     /// The 3 s in Stop is the pause between jumps. Stop can also start a chase if the player is
-    /// seen or heard, but the state becomes Jump again when the timer ends.
+    /// seen or heard, but the state becomes Jump again when the timer ends. A dead enemy stays Dead.
     /// </summary>
     IEnumerator JumpAndWait()
     {
         groundMovementState = GroundMovementState.Stop;
         yield return new WaitForSeconds(3f);
-        groundMovementState = GroundMovementState.Jump;
+        if (!isDead) groundMovementState = GroundMovementState.Jump;
     }
     
     /// <summary>
     /// Pauses 2 s at the waypoint, then advances and wraps around. With 3 waypoints the counter
-    /// goes 2, 3, 0.
+    /// goes 2, 3, 0. Patrol follows unless the enemy died; a dead enemy stays Dead.
     /// </summary>
     IEnumerator ArriveAtWaypoint()
     {
@@ -798,6 +798,6 @@ public class AIGroundMovement : MonoBehaviour
             _waypointCounter = 0;
         }
         _currentTarget = waypoints[_waypointCounter];
-        groundMovementState = GroundMovementState.Patrol;
+        if (!isDead) groundMovementState = GroundMovementState.Patrol;
     }
 }

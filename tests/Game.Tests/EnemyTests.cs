@@ -157,6 +157,36 @@ public class EnemyTests
     }
 
     [Fact]
+    public void AnEnemyKilledInAWaypointOrJumpPauseStaysDead()
+    {
+        Arena.Start();
+        var z = Arena.Zombie(6);
+        z.waypoints = new[] { new GameObject("A").transform, new GameObject("B").transform };
+        z.waypoints[0].position = new Vector3(8, 0.5f);
+        z.waypoints[1].position = new Vector3(3, 0.5f);
+        z.groundMovementState = S.Patrol;
+        Assert.True(Arena.Until(() => z.groundMovementState == S.Stop));
+        var at = z.transform.position;
+        z.TakeDamageKnife(z.health);
+        Host.Frames(150);
+        Assert.Equal(S.Dead, z.groundMovementState);
+        Assert.Equal(at, z.transform.position);
+
+        z = Arena.Zombie(3);
+        z.jumpAndWait = true;
+        z.groundMovementState = S.Jump;
+        Host.Frames(5);
+        Assert.True(Arena.Until(() => z.GetComponent<CharacterController2D>().collisionState.below));
+        Assert.Equal(S.Stop, z.groundMovementState);
+        at = z.transform.position;
+        z.TakeDamageKnife(z.health);
+        Host.Frames(150);
+        Assert.Equal(S.Dead, z.groundMovementState);
+        Assert.Equal(at, z.transform.position);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
     public void EnemyDuckGrabsAndLeavesAHiddenOrDeadPlayer()
     {
         var pc = Arena.Start();
