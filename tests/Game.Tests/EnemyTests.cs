@@ -44,6 +44,17 @@ public static class Arena
         z.heightThreshold = 1;
     }, typeof(CharacterController2D), typeof(Animator));
 
+    /// <summary>An enemy at x 6 that patrols the waypoints at x 8 and x 3.</summary>
+    public static AIGroundMovement Patroller()
+    {
+        var z = Zombie(6);
+        z.waypoints = new[] { new GameObject("A").transform, new GameObject("B").transform };
+        z.waypoints[0].position = new Vector3(8, 0.5f);
+        z.waypoints[1].position = new Vector3(3, 0.5f);
+        z.groundMovementState = S.Patrol;
+        return z;
+    }
+
     /// <summary>Aims for a few frames, then presses Fire.</summary>
     public static void Fire()
     {
@@ -66,11 +77,7 @@ public class EnemyTests
     public void EnemyPatrolsItsWaypointsThenChasesAndGrabsThePlayerItSees()
     {
         Arena.Start();
-        var z = Arena.Zombie(6);
-        z.waypoints = new[] { new GameObject("A").transform, new GameObject("B").transform };
-        z.waypoints[0].position = new Vector3(8, 0.5f);
-        z.waypoints[1].position = new Vector3(3, 0.5f);
-        z.groundMovementState = S.Patrol;
+        var z = Arena.Patroller();
         z.followDistance = 4;
         z.attackDistance = 1.5f;
         Assert.True(Arena.Until(() => z.groundMovementState == S.Stop));
@@ -160,11 +167,7 @@ public class EnemyTests
     public void AnEnemyKilledInAWaypointOrJumpPauseStaysDead()
     {
         Arena.Start();
-        var z = Arena.Zombie(6);
-        z.waypoints = new[] { new GameObject("A").transform, new GameObject("B").transform };
-        z.waypoints[0].position = new Vector3(8, 0.5f);
-        z.waypoints[1].position = new Vector3(3, 0.5f);
-        z.groundMovementState = S.Patrol;
+        var z = Arena.Patroller();
         Assert.True(Arena.Until(() => z.groundMovementState == S.Stop));
         var at = z.transform.position;
         z.TakeDamageKnife(z.health);
