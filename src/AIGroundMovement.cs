@@ -213,9 +213,9 @@ public class AIGroundMovement : MonoBehaviour
                 if (canAttack)
                 {
 
-                     // The standing grab needs the player neither ducking nor creeping. The duck
-                     // grab below covers ducking, creeping and idle creeping.
-                     if (distanceToPlayer < attackDistance && _playerScript.isHiding == false && !_playerScript.isDucking && !_playerScript.isCreeping)
+                     // The standing grab needs the player neither ducking, creeping nor idle
+                     // creeping. The duck grab below covers those three.
+                     if (distanceToPlayer < attackDistance && _playerScript.isHiding == false && !_playerScript.isDucking && !_playerScript.isCreeping && !_playerScript.isIdleCreeping)
                     {
                         // A string StartCoroutine runs up to its first yield at once, so the state
                         // switches to GrabAndKnockBack in this same frame.

@@ -201,6 +201,20 @@ public class EnemyTests
         Assert.True(Arena.Until(() => z._animator.GetBool("duckattack")));
 
         pc = Arena.Start();
+        z = Arena.Zombie(4);
+        Host.Frames(3);
+        Host.Frame(KeyCode.S);
+        Host.Frames(2, KeyCode.D);
+        Host.Frames(2);
+        Assert.True(pc.isIdleCreeping);
+        z.followDistance = 4;
+        z.attackDistance = 1.5f;
+        Assert.True(Arena.Until(() => z._animator.GetBool("duckattack")));
+        var x = z.transform.position.x;
+        Assert.True(Arena.Until(() => z.groundMovementState == S.MoveTowards));
+        Assert.InRange(z.transform.position.x - x, 1.09f, 1.11f);
+
+        pc = Arena.Start();
         World.Zone("Hiding", Vector3.zero, new Vector2(20, 4));
         z = Arena.Zombie(-2);
         Host.Frames(3);
