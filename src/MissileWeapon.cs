@@ -20,7 +20,7 @@ public class MissileWeapon : MonoBehaviour
     public Transform muzzlePoint;
 
 
-    private float _timeSinceLastShot;
+    private float _timeSinceLastShot = float.NegativeInfinity;
 
 
     public GlobalTypes.MissileWeaponType missileWeaponType;
@@ -65,9 +65,9 @@ public class MissileWeapon : MonoBehaviour
             //ray cast to enemy
             if (hit)
             {
-                // This matches the GameObject name exactly, not the tag used in Start. There is no
-                // check against reloadTime here, so a hit fires on every frame.
-                if (hit.collider.gameObject.name == "Player")
+                // This matches the GameObject name exactly, not the tag used in Start. A hit fires
+                // once reloadTime has passed since the last shot.
+                if (hit.collider.gameObject.name == "Player" && Time.time >= _timeSinceLastShot + reloadTime)
                 {
                     Fire();
                 }

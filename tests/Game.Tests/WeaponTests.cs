@@ -143,6 +143,7 @@ public class WeaponTests
         World.Start();
         var turret = World.Make<MissileWeapon>("Turret", new Vector3(6, 0.5f));
         turret.projectile = Host.Prefab("Missile");
+        turret.projectile.tag = "Missile";
         turret.projectile.AddComponent<Rigidbody2D>().gravityScale = 0;
         turret.projectileForce = 500;
         var wall = World.Make<BoxCollider2D>("Crate", new Vector3(3, 0.5f)).gameObject;
@@ -152,6 +153,10 @@ public class WeaponTests
         wall.SetActive(false);
         Host.Frame();
         Assert.True(GameObject.Find("Missile(Clone)").GetComponent<Rigidbody2D>().velocity.x < 0);
+        Host.Frames(45);
+        Assert.Equal(1, Count("Missile"));
+        Host.Frames(10);
+        Assert.Equal(2, Count("Missile"));
         Assert.Empty(Host.errors);
     }
 }
