@@ -2797,6 +2797,7 @@ public class GameManager : MonoBehaviour
         {
             am.equipKnife();
             knife = true;
+            handGun = false;
             _player.gotKnife = true;
             _player.gotHandGun = false;
             _player.gotShootGun = false;
@@ -2914,6 +2915,7 @@ public class GameManager : MonoBehaviour
         {
             am.equipGun();
             shootgun = true;
+            handGun = false;
             _player.gotKnife = false;
             _player.gotHandGun = false;
             _player.gotShootGun = true;
@@ -2944,6 +2946,7 @@ public class GameManager : MonoBehaviour
         {
             am.equipGun();
             rifle = true;
+            handGun = false;
             _player.gotKnife = false;
             _player.gotHandGun = false;
             _player.gotShootGun = false;

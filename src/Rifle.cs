@@ -60,7 +60,7 @@ public class Rifle : MonoBehaviour
          // The Switch branch reads SaveManager, the PC branch PlayerPrefs.
          if(gm.nintendoSwitch)
         {
-            if(controls.Player.Fire.triggered && canShoot)
+            if(controls.Player.Fire.triggered && canShoot && p_Script.equipRifleGun)
             {
                     if (SaveManager.GetInt("rifleBulletTemp", 0) >= 1)
                     {
@@ -76,7 +76,7 @@ public class Rifle : MonoBehaviour
          }
         else if(!gm.nintendoSwitch)
         {
-            if(controls.Player.Fire.triggered && canShoot)
+            if(controls.Player.Fire.triggered && canShoot && p_Script.equipRifleGun)
             {
                     if (PlayerPrefs.GetInt("rifleBulletTemp") >= 1)
                     {

@@ -61,7 +61,7 @@ public class ShootGun : MonoBehaviour
         // step.
         if (gm.nintendoSwitch == true)
         {
-            if (controls.Player.Fire.triggered && canShoot == true)
+            if (controls.Player.Fire.triggered && canShoot == true && p_Script.equipShootGun == true)
             {
                 if (SaveManager.GetInt("shootGunBulletTemp", 0) >= 1)
                 {
@@ -80,7 +80,7 @@ public class ShootGun : MonoBehaviour
         }
         if (gm.nintendoSwitch == false)
         {
-            if (controls.Player.Fire.triggered && canShoot == true)
+            if (controls.Player.Fire.triggered && canShoot == true && p_Script.equipShootGun == true)
             {
                 if (PlayerPrefs.GetInt("shootGunBulletTemp") >= 1)
                 {

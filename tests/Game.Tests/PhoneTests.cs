@@ -142,6 +142,8 @@ public class PhoneTests
         Assert.True(gm.redMatImage.activeSelf && gm.rifleImage.activeSelf && !gm._canEquipShotGun);
         gm.EquipRifle();
         Assert.True(pc.gotRifle && !pc.gotHandGun && Shown("ArgyreBasinRifleSP") && !Shown("HellasBasinHandGunSP"));
+        gm.EquipTheSilencer();
+        Assert.False(gm.silencerEquiped || Shown("HellasBasinSilencerSP"));
         Assert.Empty(Host.errors);
     }
 

@@ -79,6 +79,38 @@ public class WeaponTests
     }
 
     [Fact]
+    public void OnlyTheHeldGunFiresAfterASwitch()
+    {
+        Arena.Start();
+        var gm = World.Get<GameManager>("GameManager");
+        gm._canEquipHandGun = gm._canEquipRifle = gm._canEquipShotGun = true;
+        PlayerPrefs.SetInt("handGunBulletTemp", 1);
+        PlayerPrefs.SetInt("silencerMaterialTemp", 1);
+        PlayerPrefs.SetInt("rifleBulletTemp", 2);
+        PlayerPrefs.SetInt("shootGunBulletTemp", 2);
+        Host.Frame();
+        gm.EquipGun();
+        Host.Frames(3, KeyCode.LeftControl);
+        gm.EquipRifle();
+        gm.EquipTheSilencer();
+        Host.Frame(KeyCode.LeftControl);
+        Arena.Fire();
+        Assert.Equal(1, PlayerPrefs.GetInt("rifleBulletTemp"));
+        Assert.Equal(1, PlayerPrefs.GetInt("handGunBulletTemp"));
+        Assert.Equal(1, PlayerPrefs.GetInt("silencerMaterialTemp"));
+        Host.Frames(80, KeyCode.LeftControl);
+        gm.EquipShootGun();
+        Arena.Fire();
+        Assert.Equal(1, PlayerPrefs.GetInt("shootGunBulletTemp"));
+        Assert.Equal(1, PlayerPrefs.GetInt("rifleBulletTemp"));
+        Host.Frames(80, KeyCode.LeftControl);
+        gm.EquipRifle();
+        Arena.Fire();
+        Assert.Equal(0, PlayerPrefs.GetInt("rifleBulletTemp"));
+        Assert.Equal(1, PlayerPrefs.GetInt("shootGunBulletTemp"));
+    }
+
+    [Fact]
     public void ShotgunFiresFourBulletsForOneShellAndRifleOneFromPlayerPrefs()
     {
         var pc = Arena.Start();
