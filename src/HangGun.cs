@@ -20,6 +20,7 @@ public class HangGun : MonoBehaviour
 
     public bool canShoot;
     public bool bangsound;
+    bool isCoolingDown;
 
     PlayerController p_Script;
     public bool isFacingRight;
@@ -46,9 +47,10 @@ public class HangGun : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // canShoot copies the inverse of canNotShoot, but only while the handgun is equipped; with
-        // it unequipped the last value is kept.
-        if(p_Script.equipedHandGun == true && p_Script.canNotShoot == true)
+        // canShoot copies canNotShoot, which the player sets while aiming, but only while the
+        // handgun is equipped, and it stays false while the shot cooldown runs; with it unequipped
+        // the last value is kept.
+        if(p_Script.equipedHandGun == true && p_Script.canNotShoot == true && isCoolingDown == false)
         {
             canShoot = true;
         }
@@ -197,6 +199,7 @@ public class HangGun : MonoBehaviour
     private void OnDisable()
     {
         controls.Disable();
+        isCoolingDown = false;
     }
 
     /// <summary>
@@ -227,7 +230,9 @@ public class HangGun : MonoBehaviour
     public IEnumerator shoot()
     {
         canShoot = false;
+        isCoolingDown = true;
         yield return new WaitForSeconds(1.5f);
+        isCoolingDown = false;
         canShoot = true;
     }
 

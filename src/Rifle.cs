@@ -16,6 +16,7 @@ public class Rifle : MonoBehaviour
     public GameObject flash;
     public bool canShoot;
     public bool bangsound;
+    bool isCoolingDown;
     PlayerController p_Script;
  
     public bool isFacingRight;
@@ -36,9 +37,9 @@ public class Rifle : MonoBehaviour
     }
     void Update()
     {
-        // Reassigned every frame while equipped, following canNotShoot. When unequipped it keeps
-        // its last value.
-        if(p_Script.equipRifleGun && p_Script.canNotShoot)
+        // Reassigned every frame while equipped, following canNotShoot, but held false while the
+        // shot cooldown runs. When unequipped it keeps its last value.
+        if(p_Script.equipRifleGun && p_Script.canNotShoot && !isCoolingDown)
         {
             canShoot = true;
         }
@@ -99,6 +100,7 @@ public class Rifle : MonoBehaviour
     void OnDisable()
     {
         controls.Disable();
+        isCoolingDown = false;
     }
 
 
@@ -119,7 +121,9 @@ public class Rifle : MonoBehaviour
     public IEnumerator shoot()
     {
         canShoot = false;
+        isCoolingDown = true;
         yield return new WaitForSeconds(1.5f);
+        isCoolingDown = false;
         canShoot = true;
     }
 

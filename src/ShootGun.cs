@@ -19,6 +19,7 @@ public class ShootGun : MonoBehaviour
     public GameObject flash;
     public bool canShoot;
     public bool bangsound;
+    bool isCoolingDown;
     private PlayerController p_Script;
     public bool isFacingRight = false;
 
@@ -38,9 +39,9 @@ public class ShootGun : MonoBehaviour
     }
     void Update()
     {
-        // The flag is copied from the player only while this gun is equipped. After unequipping,
-        // canShoot keeps whatever value it last had.
-        if (p_Script.equipShootGun && p_Script.canNotShoot)
+        // The flag is copied from the player only while this gun is equipped and no shot cooldown
+        // runs. After unequipping, canShoot keeps whatever value it last had.
+        if (p_Script.equipShootGun && p_Script.canNotShoot && !isCoolingDown)
         {
             canShoot = true;
         } else if(p_Script.equipShootGun && !p_Script.canNotShoot){
@@ -67,8 +68,7 @@ public class ShootGun : MonoBehaviour
                 {
                     HandGunShoot();
                     // The shoot coroutine sets canShoot to false, so input coming during the next
-                    // 1.5 seconds is ignored. Update can also overwrite canShoot from the player
-                    // script in that time.
+                    // 1.5 seconds is ignored.
                     StartCoroutine(shoot());
                 }
                 else if (SaveManager.GetInt("shootGunBulletTemp", 0) == 0 &&
@@ -106,6 +106,7 @@ public class ShootGun : MonoBehaviour
     void OnDisable()
     {
         controls.Disable();
+        isCoolingDown = false;
     }
     void HandGunShoot()
     {
@@ -122,7 +123,9 @@ public class ShootGun : MonoBehaviour
     public IEnumerator shoot ()
     {
         canShoot = false;
+        isCoolingDown = true;
         yield return new WaitForSeconds(1.5f);
+        isCoolingDown = false;
         canShoot = true; 
     }
     public IEnumerator bangSoundTimer()

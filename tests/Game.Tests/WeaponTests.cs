@@ -111,6 +111,31 @@ public class WeaponTests
     }
 
     [Fact]
+    public void EachGunWaitsOutItsCooldownBeforeTheNextShot()
+    {
+        var pc = Arena.Start();
+        void Twice(string ammo)
+        {
+            PlayerPrefs.SetInt(ammo, 3);
+            Arena.Fire();
+            Host.Frames(10, KeyCode.LeftControl);
+            Host.Frame(KeyCode.LeftControl, KeyCode.Space);
+            Assert.Equal(2, PlayerPrefs.GetInt(ammo));
+            Host.Frames(75, KeyCode.LeftControl);
+            Host.Frame(KeyCode.LeftControl, KeyCode.Space);
+            Assert.Equal(1, PlayerPrefs.GetInt(ammo));
+        }
+        pc.gotHandGun = true;
+        Twice("handGunBulletTemp");
+        pc.gotHandGun = false;
+        pc.gotShootGun = true;
+        Twice("shootGunBulletTemp");
+        pc.gotShootGun = false;
+        pc.gotRifle = true;
+        Twice("rifleBulletTemp");
+    }
+
+    [Fact]
     public void ShotgunFiresFourBulletsForOneShellAndRifleOneFromPlayerPrefs()
     {
         var pc = Arena.Start();
