@@ -114,6 +114,10 @@ public class WeaponTests
     public void EachGunWaitsOutItsCooldownBeforeTheNextShot()
     {
         var pc = Arena.Start();
+        // The guns are the player's aim objects, shown only while he aims, as in a level.
+        pc.activateHandGun = GameObject.Find("HandGunAim");
+        pc.activateShootGun = GameObject.Find("ShootGunAim");
+        pc.activateRifleGun = GameObject.Find("RifleGunAim");
         void Twice(string ammo)
         {
             PlayerPrefs.SetInt(ammo, 3);
@@ -124,6 +128,10 @@ public class WeaponTests
             Host.Frames(75, KeyCode.LeftControl);
             Host.Frame(KeyCode.LeftControl, KeyCode.Space);
             Assert.Equal(1, PlayerPrefs.GetInt(ammo));
+            // Lowering the gun mid-cooldown stops it; the next aim after the wait fires again.
+            Host.Frames(80);
+            Arena.Fire();
+            Assert.Equal(0, PlayerPrefs.GetInt(ammo));
         }
         pc.gotHandGun = true;
         Twice("handGunBulletTemp");
