@@ -127,9 +127,9 @@ public class Printer : MonoBehaviour
                             thePrinter.isBeingDisabled = false;
                         }
                     }
-                    // A single-use printer destroys its own GameObject on the first action press,
-                    // whether or not the menu opened.
-                    if(destroyWhenActivated == true)
+                    // A single-use printer whose menu did not open on this press destroys its own
+                    // GameObject at once; one whose menu opened is destroyed when it closes below.
+                    if(destroyWhenActivated == true && openMode == false)
                     {
                         thePrinter.isBeingDisabled = false;
                         Destroy(this.gameObject);
@@ -145,6 +145,10 @@ public class Printer : MonoBehaviour
             _player.playerStop = false;
             openMode = false;
             thePrinter.DisablePrinter();
+            if(destroyWhenActivated == true)
+            {
+                Destroy(this.gameObject);
+            }
         }
         // On Switch the counts are read through SaveManager, and elsewhere through PlayerPrefs.
         // Every check and purchase below repeats this split, so a new key must be handled in both

@@ -169,6 +169,7 @@ public class PhoneTests
         p.GetComponent<BoxCollider2D>().isTrigger = true;
         p.redMaterialPrice = 3;
         p.bronzePrice = 1;
+        p.destroyWhenActivated = true;
         Host.Frame();
         Assert.False(p.printer.activeSelf);
         Host.Frame(KeyCode.E);
@@ -188,6 +189,7 @@ public class PhoneTests
         Assert.False(p._animator.GetBool("HangGunBullet3DPrint"));
         Host.Frame(KeyCode.X);
         Assert.False(p.printer.activeSelf || pc.playerStop || !gm.canPause);
+        Assert.True(p == null);
         Assert.Empty(Host.errors);
     }
 
