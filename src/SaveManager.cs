@@ -32,6 +32,17 @@ public static class SaveManager
         Data.SavedInt[key ?? ""] = value;
     }
 
+    public static float GetFloat(string key, float defaultValue)
+    {
+        float value;
+        return Data.SavedFloat.TryGetValue(key ?? "", out value) ? value : defaultValue;
+    }
+
+    public static void SetFloat(string key, float value)
+    {
+        Data.SavedFloat[key ?? ""] = value;
+    }
+
     public static string GetString(string key, string defaultValue)
     {
         string value;

@@ -75,9 +75,9 @@ public class SaveScript : MonoBehaviour
                 // canLoad is cleared at once, so a later scene load in the same run does not
                 // restore again.
                 SaveManager.SetInt("canLoad", 0);
-                // Positions are stored as whole numbers, so the player lands at the truncated
-                // spot. A save at (3.7, 1.2, -2.4) loads at (3, 1, -2).
-                Player.transform.position = new Vector3(SaveManager.GetInt("posX", 0), SaveManager.GetInt("posY", 0), SaveManager.GetInt("posZ", 0));
+                // Positions are stored as floats, so the player lands where the save was made. An
+                // older save holds them as ints under the same keys, which are read as the default.
+                Player.transform.position = new Vector3(SaveManager.GetFloat("posX", SaveManager.GetInt("posX", 0)), SaveManager.GetFloat("posY", SaveManager.GetInt("posY", 0)), SaveManager.GetFloat("posZ", SaveManager.GetInt("posZ", 0)));
                 playerStatus.health = SaveManager.GetInt("hp", 0);
                 // Clearing isComingFromMenu here keeps the check below from moving the player back
                 // to sceneStartPos after a saved position was applied.
@@ -206,9 +206,9 @@ public class SaveScript : MonoBehaviour
                 // canLoad is cleared first so the restore happens only once per load from the
                 // menu.
                 PlayerPrefs.SetInt("canLoad", 0);
-                // Coordinates come back truncated to whole numbers. A save at x = 5.9 restores at
-                // x = 5.
-                Player.transform.position = new Vector3(PlayerPrefs.GetInt("posX"), PlayerPrefs.GetInt("posY"), PlayerPrefs.GetInt("posZ"));
+                // Coordinates come back as saved: a save at x = 5.9 restores at x = 5.9. An older
+                // save's whole numbers are read as the default.
+                Player.transform.position = new Vector3(PlayerPrefs.GetFloat("posX", PlayerPrefs.GetInt("posX")), PlayerPrefs.GetFloat("posY", PlayerPrefs.GetInt("posY")), PlayerPrefs.GetFloat("posZ", PlayerPrefs.GetInt("posZ")));
                 playerStatus.health = PlayerPrefs.GetInt("hp");
                 // Clearing the flag here keeps the sceneStartPos override below from replacing the
                 // loaded position.
@@ -313,14 +313,12 @@ public class SaveScript : MonoBehaviour
 
              Debug.Log("SAVING GAME");
              savePosition = Player.transform.position;
-             // The full-precision position stays on GameManager, while the store only gets whole
-             // numbers.
+             // The position goes to GameManager and, at full precision, to the store.
              _gm.GetComponent<GameManager>().lastSavedPos = savePosition;
 
-             // A cast to int truncates toward zero, so -2.4 becomes -2 and 3.7 becomes 3.
-             SaveManager.SetInt("posX", (int)Player.transform.position.x);
-             SaveManager.SetInt("posY", (int)Player.transform.position.y);
-             SaveManager.SetInt("posZ", (int)Player.transform.position.z);
+             SaveManager.SetFloat("posX", Player.transform.position.x);
+             SaveManager.SetFloat("posY", Player.transform.position.y);
+             SaveManager.SetFloat("posZ", Player.transform.position.z);
 
              saveSceneName = SceneManager.GetActiveScene().name;
              // The scene name is kept both in memory and in the store under "lastSavedScene".
@@ -442,10 +440,10 @@ public class SaveScript : MonoBehaviour
              savePosition = Player.transform.position;
              _gm.GetComponent<GameManager>().lastSavedPos = savePosition;
 
-             // Coordinates are truncated toward zero when stored, so 7.8 is stored as 7.
-             PlayerPrefs.SetInt("posX", (int)Player.transform.position.x);
-             PlayerPrefs.SetInt("posY", (int)Player.transform.position.y);
-             PlayerPrefs.SetInt("posZ", (int)Player.transform.position.z);
+             // Coordinates are stored as floats, so 7.8 is stored as 7.8.
+             PlayerPrefs.SetFloat("posX", Player.transform.position.x);
+             PlayerPrefs.SetFloat("posY", Player.transform.position.y);
+             PlayerPrefs.SetFloat("posZ", Player.transform.position.z);
 
              saveSceneName = SceneManager.GetActiveScene().name;
              _gm.GetComponent<GameManager>().lastSavedScene = saveSceneName;

@@ -3,6 +3,7 @@
 // the static services (Debug, Application, Time, PlayerPrefs).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace UnityEngine
@@ -130,6 +131,9 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue = 0) =>
             Values.TryGetValue(key ?? "", out var v) && int.TryParse(v, out int i) ? i : defaultValue;
         public static void SetInt(string key, int value) => Values[key ?? ""] = value.ToString();
+        public static float GetFloat(string key, float defaultValue = 0f) =>
+            Values.TryGetValue(key ?? "", out var v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
+        public static void SetFloat(string key, float value) => Values[key ?? ""] = value.ToString("R", CultureInfo.InvariantCulture);
         public static string GetString(string key, string defaultValue = "") =>
             Values.TryGetValue(key ?? "", out var v) ? v : defaultValue;
         public static void SetString(string key, string value) => Values[key ?? ""] = value;

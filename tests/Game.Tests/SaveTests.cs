@@ -55,7 +55,7 @@ public class SaveTests
         Assert.Equal(1, Get("redMaterial"));
         Assert.Equal(1, Get("RedMaterial"));
         Assert.Equal(1, Get("hasSavedGame"));
-        Assert.Equal(3, Get("posX"));
+        Assert.Equal(3.7f, s ? SaveManager.GetFloat("posX", 0) : PlayerPrefs.GetFloat("posX"));
         Assert.Equal(100, Get("hp"));
         Assert.Equal("2.Level", s ? SaveManager.GetString("lastSavedScene", "") : PlayerPrefs.GetString("lastSavedScene"));
         Assert.Empty(Host.errors);
@@ -85,7 +85,7 @@ public class SaveTests
         gm.nintendoSwitch = true;
         Saver();
         Host.Frame();
-        Assert.Equal(5, player.transform.position.x);
+        Assert.Equal((5.5f, 0.5f), (player.transform.position.x, player.transform.position.y));
         Assert.Equal(3, Get("redMaterialTemp"));
         Assert.Equal("3", gm.SpinnerTxtRed.text);
         Assert.Empty(Host.errors);
