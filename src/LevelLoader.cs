@@ -51,7 +51,7 @@ public class LevelLoader : MonoBehaviour
     {
         if (waitForPress == true)
         {
-            if (controls.Player.ActionButton.triggered)
+            if (controls.Player.ActionButton.triggered && !gm.GameIsPaused)
             {
                 // Store the arrival point before the scene changes so the matching loader in the
                 // next scene places the player.

@@ -48,8 +48,8 @@ public class OpenScript : MonoBehaviour
             if (waitForPress == true)
             {
                 // triggered is true only in the frame the action fires, so one press opens the
-                // locker once.
-                if (controls.Player.ActionButton.triggered)
+                // locker once. A press while the game is paused is ignored.
+                if (controls.Player.ActionButton.triggered && !gm.GameIsPaused)
                 {
                     if (smallLocker == true)
                     {
@@ -79,7 +79,7 @@ public class OpenScript : MonoBehaviour
         {
             if(waitForPress == true)
             {
-                if (controls.Player.ActionButton.triggered)
+                if (controls.Player.ActionButton.triggered && !gm.GameIsPaused)
                 {
                     if (smallLocker == true)
                     {

@@ -143,14 +143,19 @@ public class PuzzleTests
     }
 
     [Fact]
-    public void LockerPromptIsHiddenWhilePaused()
+    public void LockerPromptIsHiddenAndActionIgnoredWhilePaused()
     {
         var player = World.Start();
-        Put<OpenScript>(player);
+        var locker = Put<OpenScript>(player);
         Host.Frames(2);
         Assert.True(Shown("UIGlass"));
         Press(KeyCode.Escape);
         Assert.False(Shown("UIGlass"));
+        Press(KeyCode.E);
+        Assert.False(locker.openMode || locker.lockerAnimator.GetBool("OpenMode"));
+        Press(KeyCode.Escape);
+        Press(KeyCode.E);
+        Assert.True(locker.lockerAnimator.GetBool("OpenMode"));
     }
 
     [Fact]

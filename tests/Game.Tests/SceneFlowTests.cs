@@ -253,6 +253,8 @@ public class SceneFlowTests
         Host.Frame(KeyCode.Escape);
         Host.Frame();
         Assert.False(ui.enabled);
+        Host.Frame(KeyCode.E);
+        Assert.False(a.anim.GetBool("Fade"));
         Host.Frame(KeyCode.Escape);
         Host.Frame();
         Assert.True(ui.enabled);
