@@ -9,12 +9,18 @@ public class MusicManager : MonoBehaviour
 
     /// <summary>
     /// The volume is captured on entry so the fade scales from it and can restore it afterward.
+    /// Re-entering during a fade cancels it and restores the volume first.
     /// </summary>
     public void OnTriggerEnter2D(Collider2D other)
     {
         if (other.tag == "Player")
         {
             AudioSource audiosource = GetComponent<AudioSource>();
+            if (fadeOut)
+            {
+                audiosource.volume = initialVolume;
+                fadeOut = false;
+            }
             audiosource.Play();
             initialVolume = audiosource.volume;
         }
@@ -39,7 +45,6 @@ public class MusicManager : MonoBehaviour
             if (audiosource.volume <= 0)
             {
                 // Volume is restored after stopping so the next entry plays at full level.
-                // Re-entering during a fade does not cancel it.
                 audiosource.volume = initialVolume;
                 audiosource.Stop();
                 fadeOut = false;

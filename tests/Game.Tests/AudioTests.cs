@@ -71,7 +71,12 @@ public class AudioTests
         Host.Frames(50);
         Assert.True(src.isPlaying);
         Assert.InRange(src.volume, 0.35f, 0.45f);
-        Host.Frames(52);
+        src.transform.position = player.transform.position;
+        Host.Frames(102);
+        Assert.True(src.isPlaying);
+        Assert.Equal(0.8f, src.volume);
+        src.transform.position = Vector3.right * 20;
+        Host.Frames(102);
         Assert.False(src.isPlaying);
         Assert.Equal(0.8f, src.volume);
         Assert.Empty(Host.errors);
