@@ -65,6 +65,7 @@ public class PinCode : MonoBehaviour
  
     public bool isSaved;
     private bool _item1Takem, _item2Takem, _item3Takem;
+    private bool _sceneFlagSet;
     public GameManager gm;
 
     public string saveItemsCode;
@@ -99,10 +100,10 @@ public class PinCode : MonoBehaviour
         if (gm.nintendoSwitch == true)
         {
             // The first time the active scene is loaded (the scene-name flag is 0), ItemsTemp is
-            // seeded from the "Items" key. After that it keeps its own progress.
+            // seeded from the "Items" key. After that it keeps its own progress. The flag is set
+            // in the first Update, once every valve in the scene has seeded.
             if (SaveManager.GetInt(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name, 0) == 0)
             {
-                SaveManager.SetInt(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name, 1);
                 SaveManager.SetInt(name + "ItemsTemp", SaveManager.GetInt(this.name + "Items", 0));
             }
 
@@ -151,7 +152,6 @@ public class PinCode : MonoBehaviour
             // matches the console branch.
             if(PlayerPrefs.GetInt(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name) == 0)
             {
-                PlayerPrefs.SetInt(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name, 1);
                 PlayerPrefs.SetInt(name + "ItemsTemp", PlayerPrefs.GetInt(this.name + "Items"));
             }
 
@@ -265,6 +265,21 @@ public class PinCode : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // Every valve's Start runs before the first Update, so setting the scene flag here lets
+        // each valve in the scene seed its ItemsTemp, not only the first to start.
+        if (_sceneFlagSet == false)
+        {
+            _sceneFlagSet = true;
+            if (gm.nintendoSwitch == true)
+            {
+                SaveManager.SetInt(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name, 1);
+            }
+            else
+            {
+                PlayerPrefs.SetInt(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name, 1);
+            }
+        }
+
         // While the valve is open, the digit buttons are locked again every frame, so no more
         // digits can be entered.
         if(thisValveIsHacked == true)

@@ -86,6 +86,22 @@ public class PuzzleTests
     }
 
     [Fact]
+    public void EveryValveSeedsItsRewardsFromTheSaveOnTheScenesFirstLoad()
+    {
+        var player = World.Start();
+        var valves = new[] { Put<PinCode>(player, p => p.name = "ValveA"), Put<PinCode>(player, p => p.name = "ValveB") };
+        foreach (var v in valves)
+        {
+            PlayerPrefs.SetInt(v.name + "Items", 100);
+            PlayerPrefs.SetInt(v.name + "ItemsTemp", 111);
+        }
+        Host.Frame();
+        Assert.All(valves, v => Assert.Equal(100, PlayerPrefs.GetInt(v.name + "ItemsTemp")));
+        Assert.Equal(1, PlayerPrefs.GetInt("2.Level"));
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
     public void PuzzleDoorsActOnlyOnceTheirProgressIsReached()
     {
         var player = World.Start();
