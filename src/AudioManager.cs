@@ -34,10 +34,9 @@ public class AudioManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        //for setting volume SFX
-        audioSrc.volume = sfxVolume;
-        //for setting volume scareEffects
-        audioSrc.volume = scareVolume;
+        //for setting volume SFX and scareEffects: each shot is scaled by its own setting in
+        //PlayOneShot, so the shared source stays at full volume and scales neither
+        audioSrc.volume = 1f;
 
     }
     /// <summary>
@@ -1004,7 +1003,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[1]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1018,7 +1017,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[2]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1031,7 +1030,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[3]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1045,7 +1044,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[4]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1059,7 +1058,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[5]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1073,7 +1072,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[6]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1087,7 +1086,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[7]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1101,7 +1100,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[8]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1115,7 +1114,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[9]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1129,7 +1128,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[10]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1143,7 +1142,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[11]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1160,7 +1159,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[12]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1174,7 +1173,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[13]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1188,7 +1187,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[14]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1202,7 +1201,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[15]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1216,7 +1215,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[16]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1229,7 +1228,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[17]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1243,7 +1242,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[18]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1260,7 +1259,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[19]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1273,7 +1272,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[20]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1286,7 +1285,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[21]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1299,7 +1298,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[22]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1312,7 +1311,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[23]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1325,7 +1324,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[24]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1339,7 +1338,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[25]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1357,7 +1356,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[26]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1371,7 +1370,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[27]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1385,7 +1384,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[28]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1399,7 +1398,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[29]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1413,7 +1412,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[30]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1431,7 +1430,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[31]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1445,7 +1444,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[32]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1459,7 +1458,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[33]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1473,7 +1472,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[34]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);
+        volume *= Random.Range(1f, 1f);
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 
@@ -1487,7 +1486,7 @@ public class AudioManager : MonoBehaviour
         
         clip = ScareEffects[35]; 
         volume = scareVolume;
-        volume = Random.Range(1f, 1f);  
+        volume *= Random.Range(1f, 1f);  
         if (clip != null) 
         { 
             audioSrc.PlayOneShot(clip, volume); 

@@ -22,10 +22,11 @@ public class AudioTests
         Host.Frame();
         am.SetVolumeSFX(0.5f);
         am.SetVolumeScare(0.25f);
+        Host.Frame();
         var played = am.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
             .Where(m => m.GetParameters().Length == 0)
-            .Select(m => { m.Invoke(am, null); return (clip: Src.played.Last(), scale: Src.lastVolumeScale); }).ToList();
-        Assert.All(played, p => Assert.Equal(am.SFX.Contains(p.clip) ? 0.5f : p.clip == am.ScareEffects[0] ? 0.25f : 1f, p.scale));
+            .Select(m => { m.Invoke(am, null); return (clip: Src.played.Last(), scale: Src.volume * Src.lastVolumeScale); }).ToList();
+        Assert.All(played, p => Assert.Equal(am.SFX.Contains(p.clip) ? 0.5f : 0.25f, p.scale));
         Assert.Equal(am.SFX.Concat(am.ScareEffects).ToHashSet(), played.Select(p => p.clip).ToHashSet());
         Assert.Equal(67 + 36, played.Count);
         am.SFX[3] = null;
