@@ -140,9 +140,8 @@ public class PopUpUI : MonoBehaviour
             }
         }
 
-        // startPopUp is set for any collider, not only the player, because this check does not
-        // test the tag.
-        if (tutorial == true)
+        // Only the player starts the tutorial, as only the player shows the overlays above.
+        if (tutorial == true && collider.tag == "Player")
         {
             startPopUp = true;
         }
@@ -181,7 +180,7 @@ public class PopUpUI : MonoBehaviour
             }
         }
         
-        if(tutorial == true)
+        if(tutorial == true && collider.tag == "Player")
         {
             startPopUp = true;
         }

@@ -204,7 +204,11 @@ public class PuzzleTests
         var player = World.Start();
         var tut = Put<PopUpUI>(player, p => p.tutorial = true);
         var hint = Put<PopUpUI>(player, p => p.goUnderUI = p.hidingUI = true);
+        var away = Put<PopUpUI>(player, p => { p.tutorial = true; p.transform.position = Far; });
+        away.tutorialInfo.SetActive(false);
+        World.Zone("Enemy", Far, Vector2.one);
         Host.Frames(3);
+        Assert.False(away.tutorialInfo.activeSelf);
         Assert.True(tut.tutorialInfo.activeSelf);
         Assert.True(Shown("UIGoUnder") && Shown("UIHide"));
         Press(KeyCode.X);
