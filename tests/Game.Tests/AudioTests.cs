@@ -22,10 +22,11 @@ public class AudioTests
         Host.Frame();
         am.SetVolumeSFX(0.5f);
         am.SetVolumeScare(0.25f);
+        Host.Frame();
         var played = am.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
             .Where(m => m.GetParameters().Length == 0)
-            .Select(m => { m.Invoke(am, null); return (clip: Src.played.Last(), scale: Src.lastVolumeScale); }).ToList();
-        Assert.All(played, p => Assert.Equal(am.SFX.Contains(p.clip) ? 0.5f : p.clip == am.ScareEffects[0] ? 0.25f : 1f, p.scale));
+            .Select(m => { m.Invoke(am, null); return (clip: Src.played.Last(), scale: Src.volume * Src.lastVolumeScale); }).ToList();
+        Assert.All(played, p => Assert.Equal(am.SFX.Contains(p.clip) ? 0.5f : 0.25f, p.scale));
         Assert.Equal(am.SFX.Concat(am.ScareEffects).ToHashSet(), played.Select(p => p.clip).ToHashSet());
         Assert.Equal(67 + 36, played.Count);
         am.SFX[3] = null;
@@ -71,7 +72,12 @@ public class AudioTests
         Host.Frames(50);
         Assert.True(src.isPlaying);
         Assert.InRange(src.volume, 0.35f, 0.45f);
-        Host.Frames(52);
+        src.transform.position = player.transform.position;
+        Host.Frames(102);
+        Assert.True(src.isPlaying);
+        Assert.Equal(0.8f, src.volume);
+        src.transform.position = Vector3.right * 20;
+        Host.Frames(102);
         Assert.False(src.isPlaying);
         Assert.Equal(0.8f, src.volume);
         Assert.Empty(Host.errors);

@@ -86,6 +86,22 @@ public class PuzzleTests
     }
 
     [Fact]
+    public void EveryValveSeedsItsRewardsFromTheSaveOnTheScenesFirstLoad()
+    {
+        var player = World.Start();
+        var valves = new[] { Put<PinCode>(player, p => p.name = "ValveA"), Put<PinCode>(player, p => p.name = "ValveB") };
+        foreach (var v in valves)
+        {
+            PlayerPrefs.SetInt(v.name + "Items", 100);
+            PlayerPrefs.SetInt(v.name + "ItemsTemp", 111);
+        }
+        Host.Frame();
+        Assert.All(valves, v => Assert.Equal(100, PlayerPrefs.GetInt(v.name + "ItemsTemp")));
+        Assert.Equal(1, PlayerPrefs.GetInt("2.Level"));
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
     public void PuzzleDoorsActOnlyOnceTheirProgressIsReached()
     {
         var player = World.Start();
@@ -143,14 +159,19 @@ public class PuzzleTests
     }
 
     [Fact]
-    public void LockerPromptIsHiddenWhilePaused()
+    public void LockerPromptIsHiddenAndActionIgnoredWhilePaused()
     {
         var player = World.Start();
-        Put<OpenScript>(player);
+        var locker = Put<OpenScript>(player);
         Host.Frames(2);
         Assert.True(Shown("UIGlass"));
         Press(KeyCode.Escape);
         Assert.False(Shown("UIGlass"));
+        Press(KeyCode.E);
+        Assert.False(locker.openMode || locker.lockerAnimator.GetBool("OpenMode"));
+        Press(KeyCode.Escape);
+        Press(KeyCode.E);
+        Assert.True(locker.lockerAnimator.GetBool("OpenMode"));
     }
 
     [Fact]
@@ -183,7 +204,11 @@ public class PuzzleTests
         var player = World.Start();
         var tut = Put<PopUpUI>(player, p => p.tutorial = true);
         var hint = Put<PopUpUI>(player, p => p.goUnderUI = p.hidingUI = true);
+        var away = Put<PopUpUI>(player, p => { p.tutorial = true; p.transform.position = Far; });
+        away.tutorialInfo.SetActive(false);
+        World.Zone("Enemy", Far, Vector2.one);
         Host.Frames(3);
+        Assert.False(away.tutorialInfo.activeSelf);
         Assert.True(tut.tutorialInfo.activeSelf);
         Assert.True(Shown("UIGoUnder") && Shown("UIHide"));
         Press(KeyCode.X);
