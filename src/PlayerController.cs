@@ -168,9 +168,8 @@ public class PlayerController : MonoBehaviour
                     StartCoroutine("InvulnerableDucking");
                 }
             }
-            // Like the damage coroutines, this starts a new 10 second timer every grounded frame
-            // while isDead holds. playerStop stays set until the last one ends.
-            if (_playerStatus.isDead)
+            // Like the damage coroutines, the 10 second timer starts only while none is running.
+            if (_playerStatus.isDead && !isDeadPlayer && !isDeadCrawlPlayer)
             {
                 if(!isDucking && !isCreeping && !isIdleCreeping && !isDamagedDuck)
                 {
@@ -185,7 +184,10 @@ public class PlayerController : MonoBehaviour
             {
                 isRocketDamaged = false;
                 isRocket = false;
-                StartCoroutine("DeathRocketTimer");
+                if (!isDeadInsideRocket)
+                {
+                    StartCoroutine("DeathRocketTimer");
+                }
             }
             // When canTurn is false, _moveDirection keeps last frame's value, including the speed
             // multiply from that frame. The multiplier is then applied again below, so x keeps

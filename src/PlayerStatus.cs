@@ -21,6 +21,7 @@ public class PlayerStatus : MonoBehaviour
     public bool isDead;
     public bool isInvulnerable;
     public bool isDeadRocket;
+    public bool isDeadMall;
 
     public GameObject deathEffect;
 
@@ -110,8 +111,8 @@ public class PlayerStatus : MonoBehaviour
     {
         if (amount < 0)
         {
-            // Damage is ignored while invulnerable. The death check below still runs, so health
-            // that is already at zero can start a death sequence again.
+            // Damage is ignored while invulnerable. The death check below still runs at zero
+            // health, so each death sequence is blocked by the flag it sets while it runs.
             if(isInvulnerable == false)
             {
                 health += amount;
@@ -119,9 +120,9 @@ public class PlayerStatus : MonoBehaviour
 
             if(health <= 0f)
             {
-                // Rocket and mall deaths are each blocked by isDead, which only the normal death
-                // sets. If both flags are true, both sequences start.
-                if(isDead == false && rocketDeath == true )
+                // Rocket and mall deaths are each blocked by isDead and by their own flag. If both
+                // flags are true, both sequences start.
+                if(isDead == false && isDeadRocket == false && rocketDeath == true )
                 {
                     Debug.Log("RokcetDeath");
                     // Coroutines are started by their string names. Renaming any of these methods
@@ -129,15 +130,15 @@ public class PlayerStatus : MonoBehaviour
                     StartCoroutine("DeathAnimationRocket");
                 }
                 
-                if(isDead == false && mallDeath == true)
+                if(isDead == false && isDeadMall == false && mallDeath == true)
                 {
                     Debug.Log("DeathMall");
                     StartCoroutine("DeathAnimationMall");
                 }
                 
-                // The normal death runs only when neither special mode is set. It does not check
-                // isDead, so every further hit at zero health starts another one.
-                if(mallDeath == false && rocketDeath == false)
+                // The normal death runs only when neither special mode is set and no normal or
+                // rocket death is running. The rocket death clears rocketDeath while it runs.
+                if(isDead == false && isDeadRocket == false && mallDeath == false && rocketDeath == false)
                 {
                     Debug.Log("DeathNormal");
                     StartCoroutine("DeathAnimation");
@@ -243,6 +244,7 @@ public class PlayerStatus : MonoBehaviour
 
     IEnumerator DeathAnimationMall()
     {
+        isDeadMall = true;
         yield return new WaitForSeconds(6f);
         loadingScreen.SetActive(true);
         // The flag is cleared here because Update would otherwise keep it set while the player is
@@ -303,6 +305,7 @@ public class PlayerStatus : MonoBehaviour
         loadingScreen.SetActive(false);
         _player.isRocket = false;
         isDeadRocket = false;
+        isDeadMall = false;
         rocketDeath = false;
        
     }

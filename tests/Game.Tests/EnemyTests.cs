@@ -259,24 +259,40 @@ public class EnemyTests
         Host.Frames(2);
         Assert.True(pc._animator.GetBool("isDeadPlayer"));
         Assert.False(gm.deathScreen.activeSelf);
-        Host.Frames(520);
+        Host.Frames(100);
+        st.AdjustHealth(-10);
+        Host.Frames(420);
         Assert.True(gm.deathScreen.activeSelf);
         Assert.Same(gm.youAreDead, EventSystem.current.currentSelectedGameObject);
         Assert.Equal("2.Level", SceneManager.GetActiveScene().name);
+        EventSystem.current.SetSelectedGameObject(gm.deathScreen);
+        Host.Frames(150);
+        Assert.Same(gm.deathScreen, EventSystem.current.currentSelectedGameObject);
+        Host.Frame(KeyCode.Escape);
+        Host.Frames(5);
+        Assert.True(pc.playerStop);
     }
 
     [Theory]
     [InlineData("KillBox")]
     [InlineData("Rocket")]
-    public void MallAndRocketDeathsLeadToTheCreditScene(string zone)
+    public void MallAndRocketDeathsLeadToTheCreditSceneOnce(string zone)
     {
         var player = World.Start();
-        player.GetComponent<PlayerStatus>().creditScene = "4.Credits";
+        var st = player.GetComponent<PlayerStatus>();
+        st.creditScene = "4.Credits";
+        UnityEngine.Object.DontDestroyOnLoad(player);
         World.Zone(zone, player.transform.position, Vector2.one * 4);
         Host.Frames(2);
-        player.GetComponent<PlayerStatus>().AdjustHealth(-100);
-        Host.Frames(500);
+        st.AdjustHealth(-100);
+        Host.Frames(250);
+        st.AdjustHealth(-10);
+        Assert.False(st.isDead);
+        Host.Frames(250);
         Assert.Equal("4.Credits", SceneManager.GetActiveScene().name);
+        SceneManager.LoadScene("2.Level");
+        Host.Frames(100);
+        Assert.Equal("2.Level", SceneManager.GetActiveScene().name);
         Assert.Empty(Host.errors);
     }
 
