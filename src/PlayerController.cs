@@ -151,19 +151,21 @@ public class PlayerController : MonoBehaviour
             {
                 isRunning = false;
                 isWalking = false;
-                if (!isDucking && !isCreeping && !isIdleCreeping)
+                // Each damage coroutine starts only while its own flag is clear, so one runs at a
+                // time while isInvulnerable holds.
+                if (!isDucking && !isCreeping && !isIdleCreeping && !isDamaged)
                 {
-                    // This runs every frame while isInvulnerable stays true, so a new 3 second
-                    // coroutine starts each frame. The flags are cleared only by the last
-                    // coroutine to finish, about 3 seconds after invulnerability ends.
                     StartCoroutine("Invulnerable");
                 }
                 // The ducking branch sits in the else of the rocket test, so a ducking player
                 // inside the rocket gets InvulnerableRocket and never InvulnerableDucking.
                 if(isRocket && !aimHandGun && !aimingKnife)
                 {
-                    StartCoroutine("InvulnerableRocket");
-                } else if (isDucking || isCreeping || isIdleCreeping) 
+                    if (!isRocketDamaged)
+                    {
+                        StartCoroutine("InvulnerableRocket");
+                    }
+                } else if ((isDucking || isCreeping || isIdleCreeping) && !isDamagedDuck) 
                 {
                     StartCoroutine("InvulnerableDucking");
                 }
@@ -903,11 +905,13 @@ public class PlayerController : MonoBehaviour
             isDucking = false;
             playerFreeze = true;
         }
-        // On Stay this starts a new 10 second DeathMallTimer each physics step while inside. Exit
-        // starts one more, so the flags clear only after the last one ends.
+        // Stay and Exit start the 10 second DeathMallTimer only while none is running.
         if (collider.tag == "Killself" && !isDucking)
         {
-            StartCoroutine("DeathMallTimer");
+            if (!isSuicideInMall)
+            {
+                StartCoroutine("DeathMallTimer");
+            }
             isDucking = false;
             playerFreeze = true;
         }
@@ -972,7 +976,10 @@ public class PlayerController : MonoBehaviour
         _currentEffectorAdjustment = Vector3.zero;
         if (collider.tag == "Killself" && !isDucking)
         {
-            StartCoroutine("DeathMallTimer");
+            if (!isSuicideInMall)
+            {
+                StartCoroutine("DeathMallTimer");
+            }
             isDucking = false;
             playerFreeze = true;
         }

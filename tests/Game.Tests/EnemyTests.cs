@@ -249,6 +249,28 @@ public class EnemyTests
     }
 
     [Fact]
+    public void ADamageReactionEndsOnceAndLeavesALaterFreezeAlone()
+    {
+        var pc = World.Start().GetComponent<PlayerController>();
+        var st = pc.GetComponent<PlayerStatus>();
+        Host.Frame();
+        st.AdjustHealth(-10);
+        Host.Frames(152);
+        Assert.False(pc.isDamaged || pc.playerFreeze);
+        World.Zone("Scare", pc.transform.position, Vector2.one);
+        Host.Frames(5);
+        Assert.True(pc.isScared && pc.playerFreeze);
+        Host.Frames(40);
+        Host.Frame(KeyCode.S);
+        st.AdjustHealth(-10);
+        Host.Frames(152);
+        Assert.False(pc.isDamagedDuck || pc.playerFreeze);
+        Host.Frame(KeyCode.W);
+        Host.Frames(5);
+        Assert.True(pc.playerFreeze);
+    }
+
+    [Fact]
     public void AtZeroHealthTheDeathScreenAndRestartFollowTheDeathAnimation()
     {
         var pc = World.Start().GetComponent<PlayerController>();

@@ -327,9 +327,14 @@ public class MovementTests
         Assert.False(pc.isInsideMallBox);
 
         var kill = World.Zone("Killself", Vector3.zero, new Vector2(2, 3));
-        Host.Frames(2);
+        Host.Frames(50);
         Assert.True(pc.isSuicideInMall && pc.playerFreeze);
         Object.Destroy(kill);
+        Host.Frames(460);
+        Assert.False(pc.isSuicideInMall || pc.playerFreeze);
+        World.Zone("Scare", pc.transform.position, new Vector2(2, 3));
+        Host.Frames(5);
+        Assert.True(pc.playerFreeze);
 
         pc.transform.position = new Vector3(40, 0.5f);
         World.Zone("Respawning", pc.transform.position, new Vector2(2, 3));
