@@ -560,6 +560,16 @@ public class PlayerStatus : MonoBehaviour
             }
         }
 
+        if (collider.tag == "PhoneCall")
+        {
+            if (controls.Player.ActionButton.triggered)
+            {
+                gm.savedItems[gm.savedCounter] = collider.gameObject.name;
+                gm.savedCounter += 1;
+                collider.gameObject.SetActive(false);
+            }
+        }
+
     }
 
     /// <summary>
@@ -799,8 +809,8 @@ public class PlayerStatus : MonoBehaviour
 
         if (collider.tag == "PhoneCall")
         {
-           // If the ringtone toggle is off, the method returns before the vibration and pickup
-           // steps run.
+           // The ringtone and vibration toggles only decide which sounds play; the call can be
+           // picked up either way.
            if(gm.ringToneToggle.isOn)
             {
                 am.ringTone();
@@ -809,7 +819,6 @@ public class PlayerStatus : MonoBehaviour
             if(!gm.ringToneToggle.isOn)
             {
                 Debug.Log("Ringing SOUND OFF!");
-                return;
             }
 
            if(gm.vibrationToggle.isOn)
@@ -817,17 +826,14 @@ public class PlayerStatus : MonoBehaviour
                 am.vibration();
             }
 
-            // The phone pickup can only happen when both the ringtone and vibration toggles are
-            // on. Otherwise an earlier return ends the method.
             if(!gm.vibrationToggle.isOn)
             {
                 Debug.Log("Vibration SOUND OFF!");
-                return;
             }
 
 
-            // Ringtone and vibration are triggered on enter, so the call can only be picked up by
-            // pressing in that same frame.
+            // Ringtone and vibration are triggered on enter. A press in that same frame picks the
+            // call up here; a later press is handled in OnTriggerStay2D.
             if (controls.Player.ActionButton.triggered) {
             	gm.savedItems [gm.savedCounter] = collider.gameObject.name;
             	gm.savedCounter += 1;

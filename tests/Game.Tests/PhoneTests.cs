@@ -86,7 +86,7 @@ public class PhoneTests
     }
 
     [Fact]
-    public void StoryTriggersCountOnContactAndACallIsTakenOnlyWithRingAndVibration()
+    public void StoryTriggersCountOnContactAndACallRingsAsSetAndIsTakenWithAction()
     {
         var player = Begin();
         var story = World.Zone("StoryProgress", player.transform.position, Vector2.one);
@@ -95,16 +95,15 @@ public class PhoneTests
         Assert.False(story.activeSelf);
         var call = World.Zone("PhoneCall", player.transform.position, Vector2.one);
         Host.Frame(KeyCode.E);
-        Assert.True(call.activeSelf);
-        Assert.DoesNotContain(audio.played, c => c.name == "SFX2");
-        call.SetActive(false);
-        Host.Frame();
-        gm.ringToneToggle.isOn = gm.vibrationToggle.isOn = true;
-        call.SetActive(true);
-        Host.Frame(KeyCode.E);
-        Assert.Equal(new[] { "SFX2", "SFX1" }, audio.played.TakeLast(2).Select(c => c.name));
         Assert.False(call.activeSelf);
-        Assert.Equal(new[] { "StoryProgress", "PhoneCall" }, gm.savedItems.Take(2));
+        Assert.DoesNotContain(audio.played, c => c.name == "SFX2");
+        gm.ringToneToggle.isOn = gm.vibrationToggle.isOn = true;
+        call = World.Zone("PhoneCall", player.transform.position, Vector2.one);
+        Host.Frame();
+        Assert.Equal(new[] { "SFX2", "SFX1" }, audio.played.TakeLast(2).Select(c => c.name));
+        Host.Frame(KeyCode.E);
+        Assert.False(call.activeSelf);
+        Assert.Equal(new[] { "StoryProgress", "PhoneCall", "PhoneCall" }, gm.savedItems.Take(3));
         Assert.Empty(Host.errors);
     }
 
