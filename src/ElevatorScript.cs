@@ -105,8 +105,8 @@ public class ElevatorScript : MonoBehaviour
             }
         }
         // Close returns pause and movement to the player. During a ride canDisableHUD is false, so
-        // DisableElevator leaves the HUD up.
-        if (controls.Player.CloseButton.triggered && openMode == true)
+        // close waits for the ride's end, which returns them itself.
+        if (controls.Player.CloseButton.triggered && openMode == true && canDisableHUD == true)
         {
             _gm.canPause = true;
             _player.playerStop = false;

@@ -285,10 +285,10 @@ public class StairsScript : MonoBehaviour
             }
         }
 
-        // Cancelling clears openMode and the shared active flag, but it does not stop a coroutine
-        // that is already running. That coroutine still resets the animator and player state when
-        // its wait ends.
-        if (controls.Player.CloseButton.triggered && openMode == true)
+        // Cancelling clears openMode and the shared active flag. It is ignored while a climb
+        // coroutine runs (the shared isActive is set), since that coroutine resets the animator
+        // and player state when its wait ends.
+        if (controls.Player.CloseButton.triggered && openMode == true && theStairsScript.isActive == false)
         {
             _gm.canPause = true;
             openMode = false;

@@ -163,7 +163,7 @@ public class MovementTests
     }
 
     [Fact]
-    public void ABoxClimbCoversItsWholeOffsetAndCloseButtonCancels()
+    public void ABoxClimbCoversItsWholeOffsetAndTheCloseButtonDoesNotCutItShort()
     {
         Begin();
         var st = Add<StairsScript>("BoxUp", Vector3.zero, new Vector2(2, 3));
@@ -171,10 +171,12 @@ public class MovementTests
         Host.Frames(2);
         Host.Frame(KeyCode.E);
         Host.Frame(KeyCode.X);
-        Assert.False(st.openMode);
-        Assert.True(gm.canPause);
+        Assert.True(st.openMode);
+        Assert.False(gm.canPause);
         Host.Frames(98);
         Near(3.6f, 4f);
+        Host.Frames(20);
+        Assert.True(gm.canPause);
         Assert.Empty(Host.errors);
     }
 
@@ -230,7 +232,10 @@ public class MovementTests
         Assert.Same(el.firstElevatorButton, EventSystem.current.currentSelectedGameObject);
         Assert.True(pc.playerStop);
         el.GoUp();
-        Host.Frames(175);
+        Host.Frame(KeyCode.X);
+        Assert.True(pc.playerStop);
+        Assert.False(gm.canPause);
+        Host.Frames(174);
         Near(0, 13.1f);
         Assert.False(el.elevatorHUD.activeSelf);
         Assert.False(pc.playerStop);
