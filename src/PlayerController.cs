@@ -88,7 +88,7 @@ public class PlayerController : MonoBehaviour
     public float runSpeed = 3.0f;
     public float gravity = 20.0f;
     public float slopeSlideSpeed = 4.0f;
-    public float creepSpeed = 6.0f;
+    public float creepSpeed = 1.0f;
     public LayerMask layerMask;
     public PlayerStatus _playerStatus;
     GameManager _pauseMenu;
@@ -229,8 +229,8 @@ public class PlayerController : MonoBehaviour
                 canDuck = true;
                 canTurn = true;
             }
-            // The creep factor is applied here, and then the else branch below also multiplies by
-            // walkSpeed. With the defaults, creeping x is 6 × 2 = 12 times the stick value.
+            // Creeping takes creepSpeed alone; the else branch below applies walkSpeed only when not
+            // creeping.
             if (isCreeping)
             {
                 _moveDirection.x *= creepSpeed;
@@ -258,7 +258,10 @@ public class PlayerController : MonoBehaviour
             {
                 isWalking = true;
                 isRunning = false;
-                _moveDirection.x *= walkSpeed;
+                if (!isCreeping)
+                {
+                    _moveDirection.x *= walkSpeed;
+                }
             }
             // Rocket states zero all movement after speed scaling. The isRocketDamaged test is
             // skipped while ducking, but isRocket alone still stops movement.

@@ -55,6 +55,7 @@ public class MovementTests
         Near(4, 0);
         Host.Frames(5, KeyCode.D);
         Assert.True(pc.isCreeping);
+        Assert.InRange(pc.transform.position.x, 4.05f, 4.2f);
         Host.Frame();
         Assert.True(pc.isIdleCreeping);
         float x = pc.transform.position.x;
