@@ -208,8 +208,9 @@ public class ElevatorScript : MonoBehaviour
         if (goUpActive == true)
         {
             am.pickUp1();
-            // The button stays off for the 3.4 s ride so the ride cannot be started twice.
+            // Both buttons stay off for the 3.4 s ride so a second ride cannot start during it.
             goUpButton.interactable = false;
+            goDownButton.interactable = false;
             StartCoroutine(UsingElevatorUp());
             _playerStats.GoElevatorUp();
 
@@ -225,8 +226,9 @@ public class ElevatorScript : MonoBehaviour
         if (doDownActive == true)
         {
             am.pickUp1();
-            // The button stays off for the 3.4 s ride so the ride cannot be started twice.
+            // Both buttons stay off for the 3.4 s ride so a second ride cannot start during it.
             goDownButton.interactable = false;
+            goUpButton.interactable = false;
             StartCoroutine(UsingElevatorDown());
             _playerStats.GoElevatorDown();
         }
@@ -251,6 +253,7 @@ public class ElevatorScript : MonoBehaviour
        
         canDisableHUD = true;
         goUpButton.interactable = true;
+        goDownButton.interactable = true;
         _gm.canPause = true;
         _player.playerStop = false;
         openMode = false;
@@ -258,7 +261,7 @@ public class ElevatorScript : MonoBehaviour
 
 
     /// <summary>
-    /// Same sequence as the ride up, but it re-enables the down button.
+    /// Same sequence as the ride up.
     /// </summary>
     IEnumerator UsingElevatorDown()
     {
@@ -269,6 +272,7 @@ public class ElevatorScript : MonoBehaviour
         
         canDisableHUD = true;
         goDownButton.interactable = true;
+        goUpButton.interactable = true;
         _gm.canPause = true;
         _player.playerStop = false;
         openMode = false;

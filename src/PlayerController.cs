@@ -973,10 +973,12 @@ public class PlayerController : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D collider)
     {
-        // Any trigger exit clears the current effector, even when the zone left was not an
-        // effector.
-        _currentEffectorType = GlobalTypes.EffectorType.None;
-        _currentEffectorAdjustment = Vector3.zero;
+        // Only leaving an effector zone clears the current effector.
+        if (collider.gameObject.GetComponent<Effector>())
+        {
+            _currentEffectorType = GlobalTypes.EffectorType.None;
+            _currentEffectorAdjustment = Vector3.zero;
+        }
         if (collider.tag == "Killself" && !isDucking)
         {
             if (!isSuicideInMall)
