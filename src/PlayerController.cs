@@ -88,7 +88,7 @@ public class PlayerController : MonoBehaviour
     public float runSpeed = 3.0f;
     public float gravity = 20.0f;
     public float slopeSlideSpeed = 4.0f;
-    public float creepSpeed = 6.0f;
+    public float creepSpeed = 1.0f;
     public LayerMask layerMask;
     public PlayerStatus _playerStatus;
     GameManager _pauseMenu;
@@ -151,26 +151,27 @@ public class PlayerController : MonoBehaviour
             {
                 isRunning = false;
                 isWalking = false;
-                if (!isDucking && !isCreeping && !isIdleCreeping)
+                // Each damage coroutine starts only while its own flag is clear, so one runs at a
+                // time while isInvulnerable holds.
+                if (!isDucking && !isCreeping && !isIdleCreeping && !isDamaged)
                 {
-                    // This runs every frame while isInvulnerable stays true, so a new 3 second
-                    // coroutine starts each frame. The flags are cleared only by the last
-                    // coroutine to finish, about 3 seconds after invulnerability ends.
                     StartCoroutine("Invulnerable");
                 }
                 // The ducking branch sits in the else of the rocket test, so a ducking player
                 // inside the rocket gets InvulnerableRocket and never InvulnerableDucking.
                 if(isRocket && !aimHandGun && !aimingKnife)
                 {
-                    StartCoroutine("InvulnerableRocket");
-                } else if (isDucking || isCreeping || isIdleCreeping) 
+                    if (!isRocketDamaged)
+                    {
+                        StartCoroutine("InvulnerableRocket");
+                    }
+                } else if ((isDucking || isCreeping || isIdleCreeping) && !isDamagedDuck) 
                 {
                     StartCoroutine("InvulnerableDucking");
                 }
             }
-            // Like the damage coroutines, this starts a new 10 second timer every grounded frame
-            // while isDead holds. playerStop stays set until the last one ends.
-            if (_playerStatus.isDead)
+            // Like the damage coroutines, the 10 second timer starts only while none is running.
+            if (_playerStatus.isDead && !isDeadPlayer && !isDeadCrawlPlayer)
             {
                 if(!isDucking && !isCreeping && !isIdleCreeping && !isDamagedDuck)
                 {
@@ -185,7 +186,10 @@ public class PlayerController : MonoBehaviour
             {
                 isRocketDamaged = false;
                 isRocket = false;
-                StartCoroutine("DeathRocketTimer");
+                if (!isDeadInsideRocket)
+                {
+                    StartCoroutine("DeathRocketTimer");
+                }
             }
             // When canTurn is false, _moveDirection keeps last frame's value, including the speed
             // multiply from that frame. The multiplier is then applied again below, so x keeps
@@ -225,8 +229,8 @@ public class PlayerController : MonoBehaviour
                 canDuck = true;
                 canTurn = true;
             }
-            // The creep factor is applied here, and then the else branch below also multiplies by
-            // walkSpeed. With the defaults, creeping x is 6 × 2 = 12 times the stick value.
+            // Creeping takes creepSpeed alone; the else branch below applies walkSpeed only when not
+            // creeping.
             if (isCreeping)
             {
                 _moveDirection.x *= creepSpeed;
@@ -254,7 +258,10 @@ public class PlayerController : MonoBehaviour
             {
                 isWalking = true;
                 isRunning = false;
-                _moveDirection.x *= walkSpeed;
+                if (!isCreeping)
+                {
+                    _moveDirection.x *= walkSpeed;
+                }
             }
             // Rocket states zero all movement after speed scaling. The isRocketDamaged test is
             // skipped while ducking, but isRocket alone still stops movement.
@@ -901,11 +908,13 @@ public class PlayerController : MonoBehaviour
             isDucking = false;
             playerFreeze = true;
         }
-        // On Stay this starts a new 10 second DeathMallTimer each physics step while inside. Exit
-        // starts one more, so the flags clear only after the last one ends.
+        // Stay and Exit start the 10 second DeathMallTimer only while none is running.
         if (collider.tag == "Killself" && !isDucking)
         {
-            StartCoroutine("DeathMallTimer");
+            if (!isSuicideInMall)
+            {
+                StartCoroutine("DeathMallTimer");
+            }
             isDucking = false;
             playerFreeze = true;
         }
@@ -964,13 +973,18 @@ public class PlayerController : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D collider)
     {
-        // Any trigger exit clears the current effector, even when the zone left was not an
-        // effector.
-        _currentEffectorType = GlobalTypes.EffectorType.None;
-        _currentEffectorAdjustment = Vector3.zero;
+        // Only leaving an effector zone clears the current effector.
+        if (collider.gameObject.GetComponent<Effector>())
+        {
+            _currentEffectorType = GlobalTypes.EffectorType.None;
+            _currentEffectorAdjustment = Vector3.zero;
+        }
         if (collider.tag == "Killself" && !isDucking)
         {
-            StartCoroutine("DeathMallTimer");
+            if (!isSuicideInMall)
+            {
+                StartCoroutine("DeathMallTimer");
+            }
             isDucking = false;
             playerFreeze = true;
         }

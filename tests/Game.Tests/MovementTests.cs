@@ -55,6 +55,7 @@ public class MovementTests
         Near(4, 0);
         Host.Frames(5, KeyCode.D);
         Assert.True(pc.isCreeping);
+        Assert.InRange(pc.transform.position.x, 4.05f, 4.2f);
         Host.Frame();
         Assert.True(pc.isIdleCreeping);
         float x = pc.transform.position.x;
@@ -163,7 +164,7 @@ public class MovementTests
     }
 
     [Fact]
-    public void ABoxClimbCoversItsWholeOffsetAndCloseButtonCancels()
+    public void ABoxClimbCoversItsWholeOffsetAndTheCloseButtonDoesNotCutItShort()
     {
         Begin();
         var st = Add<StairsScript>("BoxUp", Vector3.zero, new Vector2(2, 3));
@@ -171,10 +172,12 @@ public class MovementTests
         Host.Frames(2);
         Host.Frame(KeyCode.E);
         Host.Frame(KeyCode.X);
-        Assert.False(st.openMode);
-        Assert.True(gm.canPause);
+        Assert.True(st.openMode);
+        Assert.False(gm.canPause);
         Host.Frames(98);
         Near(3.6f, 4f);
+        Host.Frames(20);
+        Assert.True(gm.canPause);
         Assert.Empty(Host.errors);
     }
 
@@ -230,7 +233,10 @@ public class MovementTests
         Assert.Same(el.firstElevatorButton, EventSystem.current.currentSelectedGameObject);
         Assert.True(pc.playerStop);
         el.GoUp();
-        Host.Frames(175);
+        Host.Frame(KeyCode.X);
+        Assert.True(pc.playerStop);
+        Assert.False(gm.canPause);
+        Host.Frames(174);
         Near(0, 13.1f);
         Assert.False(el.elevatorHUD.activeSelf);
         Assert.False(pc.playerStop);
@@ -327,9 +333,14 @@ public class MovementTests
         Assert.False(pc.isInsideMallBox);
 
         var kill = World.Zone("Killself", Vector3.zero, new Vector2(2, 3));
-        Host.Frames(2);
+        Host.Frames(50);
         Assert.True(pc.isSuicideInMall && pc.playerFreeze);
         Object.Destroy(kill);
+        Host.Frames(460);
+        Assert.False(pc.isSuicideInMall || pc.playerFreeze);
+        World.Zone("Scare", pc.transform.position, new Vector2(2, 3));
+        Host.Frames(5);
+        Assert.True(pc.playerFreeze);
 
         pc.transform.position = new Vector3(40, 0.5f);
         World.Zone("Respawning", pc.transform.position, new Vector2(2, 3));
