@@ -16,10 +16,10 @@ public class BulletLeft : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D hitInfo)
     {
-        AIGroundMovement menemy = hitInfo.GetComponent<AIGroundMovement>();
-        if(menemy != null)
+        AIGroundMovement enemy = hitInfo.GetComponent<AIGroundMovement>();
+        if(enemy != null)
         {
-            menemy.TakeDamage(damage);
+            enemy.TakeDamage(damage);
             Exploding();
         }
         // The bullet is destroyed on any trigger contact, but blood only spawns on an enemy.

@@ -16,11 +16,11 @@ public class BulletShootGun : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D hitInfo)
     {
-        AIGroundMovement menemy = hitInfo.GetComponent<AIGroundMovement>();
-        if(menemy != null)
+        AIGroundMovement enemy = hitInfo.GetComponent<AIGroundMovement>();
+        if(enemy != null)
         {
             // This hit goes to TakeDamageShootGun with the damage value, 5 by default.
-            menemy.TakeDamageShootGun(damage);
+            enemy.TakeDamageShootGun(damage);
             Exploding();
         }
         Destroy(gameObject);

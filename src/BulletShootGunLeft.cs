@@ -16,11 +16,11 @@ public class BulletShootGunLeft : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D hitInfo)
     {
-        AIGroundMovement menemy = hitInfo.GetComponent<AIGroundMovement>();
-        if(menemy != null)
+        AIGroundMovement enemy = hitInfo.GetComponent<AIGroundMovement>();
+        if(enemy != null)
         {
             // This hit goes to plain TakeDamage with damage 5, not to TakeDamageShootGun.
-            menemy.TakeDamage(damage);
+            enemy.TakeDamage(damage);
             Exploding();
         }
         Destroy(gameObject);
