@@ -25,12 +25,12 @@ public class KnifeDamage : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D hitInfo)
     {
        
-            AIGroundMovement health = hitInfo.GetComponent<AIGroundMovement>();
+            AIGroundMovement enemy = hitInfo.GetComponent<AIGroundMovement>();
         
-        if (health != null)
+        if (enemy != null)
         {
            
-            health.TakeDamageKnife(damage);
+            enemy.TakeDamageKnife(damage);
             
         }
         
