@@ -456,7 +456,7 @@ public class AIGroundMovement : MonoBehaviour
                 _animator.SetBool("miss", false);
                 _animator.SetBool("grabbing", false);
 
-                _boxCollider.GetComponent<BoxCollider2D>().enabled = false; //disable Collider with Walls after Death
+                _boxCollider.enabled = false; //disable Collider with Walls after Death
 
                 // saveThis checks isSaved, so the name is recorded once even though this branch
                 // repeats each frame.

@@ -43,7 +43,7 @@ public class BodyExplode : MonoBehaviour
             Instantiate(itemPreFab, transform.position, transform.rotation);
             itemObject.SetActive(false);
             itemObjectDestroyed.SetActive(true);
-            _boxCollider.GetComponent<BoxCollider2D>().enabled = false;
+            _boxCollider.enabled = false;
             GameManager.Instance.SplatterCounter++;
             am.bloodSplatter1();
         } else if (itemIsBroken) {
