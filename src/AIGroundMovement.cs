@@ -44,7 +44,6 @@ public class AIGroundMovement : MonoBehaviour
     
 
     private Transform _player;
-    private Transform enemyTransform;
     public Animator _animator;
 
     
@@ -76,7 +75,6 @@ public class AIGroundMovement : MonoBehaviour
         _characterController = gameObject.GetComponent<CharacterController2D>();
         _player = GameObject.FindGameObjectWithTag("Player").transform;
         _animator = GetComponentInChildren<Animator>();
-        enemyTransform = transform;
     }
     // Update is called once per frame
     
@@ -86,7 +84,7 @@ public class AIGroundMovement : MonoBehaviour
         {
             // The whole state block runs only while grounded. Airborne frames skip it and keep the
             // last _moveDirection, but gravity and the move below still apply every frame.
-            float distanceToPlayer = Vector2.Distance(enemyTransform.position, _player.position);
+            float distanceToPlayer = Vector2.Distance(transform.position, _player.position);
 
             // This overwrites the inspector moveSpeed on every grounded frame. The speed becomes 0
             // while the player is stopped outside the rocket box, and 0.8 otherwise.
@@ -140,7 +138,7 @@ public class AIGroundMovement : MonoBehaviour
                 _animator.SetBool("miss", false);
                 _animator.SetBool("grabbing", false);
 
-                if (distanceToPlayer < followDistance && _playerScript.isHiding == false && Mathf.Abs(_player.position.y - enemyTransform.position.y) < heightThreshold)
+                if (distanceToPlayer < followDistance && _playerScript.isHiding == false && Mathf.Abs(_player.position.y - transform.position.y) < heightThreshold)
                 {
                     am.zombieSoundStunn();
                     groundMovementState = GroundMovementState.MoveTowards;
@@ -148,7 +146,7 @@ public class AIGroundMovement : MonoBehaviour
                 
                 // Any of the three bangs within gunSoundDistance triggers the chase, though still
                 // only within heightThreshold.
-                if ((distanceToPlayer < gunSoundDistance && (_handGun.bangsound == true || _shootGun.bangsound == true || _rifle.bangsound == true)) && Mathf.Abs(_player.position.y - enemyTransform.position.y) < heightThreshold)
+                if ((distanceToPlayer < gunSoundDistance && (_handGun.bangsound == true || _shootGun.bangsound == true || _rifle.bangsound == true)) && Mathf.Abs(_player.position.y - transform.position.y) < heightThreshold)
                 {
                     am.zombieSoundStunn();
                     groundMovementState = GroundMovementState.MoveTowards;
@@ -287,7 +285,7 @@ public class AIGroundMovement : MonoBehaviour
                 // hitWall stays true for 4 s after touching a "Wall" trigger. During that time a
                 // chase falls back to Patrol, and likewise if the height gap reaches
                 // heightThreshold.
-                if (Mathf.Abs(_player.position.y - enemyTransform.position.y) < heightThreshold && hitWall == false)
+                if (Mathf.Abs(_player.position.y - transform.position.y) < heightThreshold && hitWall == false)
                 {
                     _animator.SetBool("victory", false);
                     _animator.SetBool("stop", false);
