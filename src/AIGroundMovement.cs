@@ -711,13 +711,13 @@ public class AIGroundMovement : MonoBehaviour
             var currentTime = 0f;
             // Facing right, the lerp runs from the current position to 1.1 units left, so the push
             // goes toward -x.
-            var destinationPosition = _characterController.transform.position;
-            var originalPosition = _characterController.transform.position + new Vector3(-1.1f, 0, 0);
+            var originalPosition = _characterController.transform.position;
+            var destinationPosition = _characterController.transform.position + new Vector3(-1.1f, 0, 0);
             while (currentTime < 1.4f)
             {
                 currentTime += Time.deltaTime;
                 var ratio = currentTime / 1.4f;
-                _characterController.transform.position = Vector3.Lerp(destinationPosition, originalPosition, ratio);
+                _characterController.transform.position = Vector3.Lerp(originalPosition, destinationPosition, ratio);
                 yield return null;
             }   
         }
@@ -752,13 +752,13 @@ public class AIGroundMovement : MonoBehaviour
         else if(!_isFacingLeft)
         {
             var currentTime = 0f;
-            var destinationPosition = _characterController.transform.position;
-            var originalPosition = _characterController.transform.position + new Vector3(-1.1f, 0, 0);
+            var originalPosition = _characterController.transform.position;
+            var destinationPosition = _characterController.transform.position + new Vector3(-1.1f, 0, 0);
             while (currentTime < 1.4f)
             {
                 currentTime += Time.deltaTime;
                 var ratio = currentTime / 1.4f;
-                _characterController.transform.position = Vector3.Lerp(destinationPosition, originalPosition, ratio);
+                _characterController.transform.position = Vector3.Lerp(originalPosition, destinationPosition, ratio);
                 yield return null;
             }   
         }
