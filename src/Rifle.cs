@@ -65,7 +65,7 @@ public class Rifle : MonoBehaviour
             {
                     if (SaveManager.GetInt("rifleBulletTemp", 0) >= 1)
                     {
-                        HandGunShoot();
+                        RifleShoot();
                         StartCoroutine(shoot());
                     
                     }
@@ -81,7 +81,7 @@ public class Rifle : MonoBehaviour
             {
                     if (PlayerPrefs.GetInt("rifleBulletTemp") >= 1)
                     {
-                        HandGunShoot();
+                        RifleShoot();
                         StartCoroutine(shoot());
                     
                     }
@@ -106,7 +106,7 @@ public class Rifle : MonoBehaviour
 
 
 
-    void HandGunShoot()
+    void RifleShoot()
     {
         // The bullet takes the fire point's rotation, so its direction follows the gun.
         Instantiate(bulletPrefab, firePointGun.position, firePointGun.rotation);

@@ -66,7 +66,7 @@ public class ShootGun : MonoBehaviour
             {
                 if (SaveManager.GetInt("shootGunBulletTemp", 0) >= 1)
                 {
-                    HandGunShoot();
+                    ShootGunShoot();
                     // The shoot coroutine sets canShoot to false, so input coming during the next
                     // 1.5 seconds is ignored.
                     StartCoroutine(shoot());
@@ -84,7 +84,7 @@ public class ShootGun : MonoBehaviour
             {
                 if (PlayerPrefs.GetInt("shootGunBulletTemp") >= 1)
                 {
-                    HandGunShoot();
+                    ShootGunShoot();
                     StartCoroutine(shoot());
                 }
                 else if (PlayerPrefs.GetInt("shootGunBulletTemp") == 0 &&
@@ -108,7 +108,7 @@ public class ShootGun : MonoBehaviour
         controls.Disable();
         isCoolingDown = false;
     }
-    void HandGunShoot()
+    void ShootGunShoot()
     {
         // The bullet count is lowered before any bullets spawn, so one trigger press costs one
         // bullet for all four barrels.
