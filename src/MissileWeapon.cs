@@ -20,7 +20,7 @@ public class MissileWeapon : MonoBehaviour
     public Transform muzzlePoint;
 
 
-    private float _timeSinceLastShot = float.NegativeInfinity;
+    private float _timeOfLastShot = float.NegativeInfinity;
 
 
     public GlobalTypes.MissileWeaponType missileWeaponType;
@@ -67,7 +67,7 @@ public class MissileWeapon : MonoBehaviour
             {
                 // This matches the GameObject name exactly, not the tag used in Start. A hit fires
                 // once reloadTime has passed since the last shot.
-                if (hit.collider.gameObject.name == "Player" && Time.time >= _timeSinceLastShot + reloadTime)
+                if (hit.collider.gameObject.name == "Player" && Time.time >= _timeOfLastShot + reloadTime)
                 {
                     Fire();
                 }
@@ -78,7 +78,7 @@ public class MissileWeapon : MonoBehaviour
 
     public void Fire()
     {
-        _timeSinceLastShot = Time.time;
+        _timeOfLastShot = Time.time;
 
         if (missileWeaponType == GlobalTypes.MissileWeaponType.Projectile)
         {
