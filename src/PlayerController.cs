@@ -111,7 +111,6 @@ public class PlayerController : MonoBehaviour
     private Vector3 _currentEffectorAdjustment = Vector3.zero;
     private float _tempMoveDirection;
     private GlobalTypes.EffectorType _currentEffectorType;
-    PlayerController _playerPos;
 
     public bool isSlashing;
     public bool isRecoilGun;
@@ -130,7 +129,6 @@ public class PlayerController : MonoBehaviour
         _boxCollider = GetComponent<BoxCollider2D>();
         _originalBoxColliderSize = _boxCollider.size;
         _pauseMenu = FindObjectOfType<GameManager>();
-        _playerPos = GetComponent<PlayerController>();
         activateKnife.SetActive(false);
         activateHandGun.SetActive(false);
         activateShootGun.SetActive(false);
@@ -890,7 +888,7 @@ public class PlayerController : MonoBehaviour
         // Respawn moves the player to the world origin.
         if (collider.tag == "Respawning")
         {
-            _playerPos.transform.position = new Vector3(0f, 0f, 0f);
+            transform.position = new Vector3(0f, 0f, 0f);
         }
     }
     void OnTriggerStay2D(Collider2D collider)
