@@ -19,7 +19,7 @@ public class ElevatorScript : MonoBehaviour
     public bool doDownActive;
     public bool canDisableHUD = true;
     public GameObject playerColl;
-    private PlayerController _playerStats;
+    private PlayerController _playerController;
     private BoxCollider2D _boxCollider;
     private PlayerController _player;
     public bool isBeingDisabled;
@@ -59,7 +59,7 @@ public class ElevatorScript : MonoBehaviour
         {
             playerColl = GameObject.FindGameObjectWithTag("Player");
         }
-        _playerStats = playerColl.GetComponent<PlayerController>();
+        _playerController = playerColl.GetComponent<PlayerController>();
     }
 
     // Update is called once per frame
@@ -212,7 +212,7 @@ public class ElevatorScript : MonoBehaviour
             goUpButton.interactable = false;
             goDownButton.interactable = false;
             StartCoroutine(UsingElevatorUp());
-            _playerStats.GoElevatorUp();
+            _playerController.GoElevatorUp();
 
         } else if(goUpActive == false) {
             // Going up is locked, so only the error sound plays.
@@ -230,7 +230,7 @@ public class ElevatorScript : MonoBehaviour
             goDownButton.interactable = false;
             goUpButton.interactable = false;
             StartCoroutine(UsingElevatorDown());
-            _playerStats.GoElevatorDown();
+            _playerController.GoElevatorDown();
         }
         else if (doDownActive == false)
         {
