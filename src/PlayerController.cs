@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Prime31;
 using UnityEngine;
 using UnityEngine.InputSystem;
-using UnityEngine.InputSystem.Layouts;
 using UnityEngine.UI;
 
 public class PlayerController : MonoBehaviour
