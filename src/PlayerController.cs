@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Prime31;
 using UnityEngine;
 using UnityEngine.InputSystem;
-using UnityEngine.InputSystem.Layouts;
 using UnityEngine.UI;
 
 public class PlayerController : MonoBehaviour
@@ -111,7 +110,6 @@ public class PlayerController : MonoBehaviour
     private Vector3 _currentEffectorAdjustment = Vector3.zero;
     private float _tempMoveDirection;
     private GlobalTypes.EffectorType _currentEffectorType;
-    PlayerController _playerPos;
 
     public bool isSlashing;
     public bool isRecoilGun;
@@ -130,7 +128,6 @@ public class PlayerController : MonoBehaviour
         _boxCollider = GetComponent<BoxCollider2D>();
         _originalBoxColliderSize = _boxCollider.size;
         _pauseMenu = FindObjectOfType<GameManager>();
-        _playerPos = GetComponent<PlayerController>();
         activateKnife.SetActive(false);
         activateHandGun.SetActive(false);
         activateShootGun.SetActive(false);
@@ -890,7 +887,7 @@ public class PlayerController : MonoBehaviour
         // Respawn moves the player to the world origin.
         if (collider.tag == "Respawning")
         {
-            _playerPos.transform.position = new Vector3(0f, 0f, 0f);
+            transform.position = new Vector3(0f, 0f, 0f);
         }
     }
     void OnTriggerStay2D(Collider2D collider)
