@@ -83,13 +83,13 @@ public class SaveScript : MonoBehaviour
                 // to sceneStartPos after a saved position was applied.
                 SaveManager.SetInt("isComingFromMenu", 0);
                 // The counters must already be in the Temp keys before LoadMats runs.
-                _gm.GetComponent<GameManager>().LoadMats();
+                _gm.LoadMats();
             }
             else if(SaveManager.GetInt("hasSavedGame", 0) == 1 && SaveManager.GetInt("canLoad", 0) == 1)
             {
                 SaveManager.SetInt("canLoad", 0);
-                Player.transform.position = _gm.GetComponent<GameManager>().lastSavedPos;
-                playerStatus.health = _gm.GetComponent<GameManager>().playerHP;
+                Player.transform.position = _gm.lastSavedPos;
+                playerStatus.health = _gm.playerHP;
             }
 
             // This is reached only when isComingFromMenu was not cleared above, meaning a menu
@@ -105,7 +105,7 @@ public class SaveScript : MonoBehaviour
             
             // Each name in savedItems is matched by GameObject.Find, which only finds active
             // objects. Names with no active match are skipped silently.
-            foreach (var saveableObjectName in _gm.GetComponent<GameManager>().savedItems)
+            foreach (var saveableObjectName in _gm.savedItems)
             {
                 
 
@@ -213,13 +213,13 @@ public class SaveScript : MonoBehaviour
                 // Clearing the flag here keeps the sceneStartPos override below from replacing the
                 // loaded position.
                 PlayerPrefs.SetInt("isComingFromMenu", 0);
-                _gm.GetComponent<GameManager>().LoadMats();
+                _gm.LoadMats();
             }
             else if(PlayerPrefs.GetInt("hasSavedGame") == 1 && PlayerPrefs.GetInt("canLoad") == 1)
             {
                 PlayerPrefs.SetInt("canLoad", 0);
-                Player.transform.position = _gm.GetComponent<GameManager>().lastSavedPos;
-                playerStatus.health = _gm.GetComponent<GameManager>().playerHP;
+                Player.transform.position = _gm.lastSavedPos;
+                playerStatus.health = _gm.playerHP;
             }
 
             // This applies when the player came from the menu without a loadable save: the player
@@ -233,7 +233,7 @@ public class SaveScript : MonoBehaviour
              
             
             // Inactive or absent objects are not found by name and are left alone.
-            foreach (var saveableObjectName in _gm.GetComponent<GameManager>().savedItems)
+            foreach (var saveableObjectName in _gm.savedItems)
             {
 
                 objectToLoad = GameObject.Find(saveableObjectName);
@@ -314,7 +314,7 @@ public class SaveScript : MonoBehaviour
              Debug.Log("SAVING GAME");
              savePosition = Player.transform.position;
              // The position goes to GameManager and, at full precision, to the store.
-             _gm.GetComponent<GameManager>().lastSavedPos = savePosition;
+             _gm.lastSavedPos = savePosition;
 
              SaveManager.SetFloat("posX", Player.transform.position.x);
              SaveManager.SetFloat("posY", Player.transform.position.y);
@@ -322,15 +322,15 @@ public class SaveScript : MonoBehaviour
 
              saveSceneName = SceneManager.GetActiveScene().name;
              // The scene name is kept both in memory and in the store under "lastSavedScene".
-             _gm.GetComponent<GameManager>().lastSavedScene = saveSceneName;
+             _gm.lastSavedScene = saveSceneName;
              SaveManager.SetString("lastSavedScene", saveSceneName);
 
-             _gm.GetComponent<GameManager>().playerHP = playerStatus.health;
+             _gm.playerHP = playerStatus.health;
              SaveManager.SetInt("hp", playerStatus.health);
 
              // Every name in savedItems is marked with 1 under its own key. Its "ItemsTemp" count
              // is committed to its "Items" key, and a missing count saves as 0.
-             foreach (var saveableObjectName in _gm.GetComponent<GameManager>().savedItems)
+             foreach (var saveableObjectName in _gm.savedItems)
              {
                 
                 if (GameObject.Find(saveableObjectName) != null)
@@ -345,41 +345,41 @@ public class SaveScript : MonoBehaviour
 
              // The counters are redrawn from the Temp keys, so the interface matches what is about
              // to be committed.
-             _gm.GetComponent<GameManager>().SpinnerTxtRed.text = SaveManager.GetInt("redMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().SpinnerTxtYellow.text = SaveManager.GetInt("yellowMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().SpinnerTxtGreen.text = SaveManager.GetInt("greenMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().SpinnerTxtBlack.text = SaveManager.GetInt("blackMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().SpinnerTxtBronze.text = SaveManager.GetInt("bronzeMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().WeaponText.text = SaveManager.GetInt("weaponMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().usbText.text = SaveManager.GetInt("usbMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().needleText.text = SaveManager.GetInt("needleMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().knifeTxt.text = SaveManager.GetInt("knifeMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().handGunTxt.text = SaveManager.GetInt("handGunMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().shootGunTxt.text = SaveManager.GetInt("shootGunMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().rifleTxt.text = SaveManager.GetInt("rifleMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().handGunBulletText.text = SaveManager.GetInt("handGunBulletTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().shootGunBulletText.text = SaveManager.GetInt("shootGunBulletTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().rifleBulletText.text = SaveManager.GetInt("rifleBulletTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().silencerText.text = SaveManager.GetInt("silencerMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt1.text = SaveManager.GetInt("puzzle1Temp", 0).ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt2.text = SaveManager.GetInt("puzzle2Temp", 0).ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt3.text = SaveManager.GetInt("puzzle3Temp", 0).ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt4.text = SaveManager.GetInt("puzzle4Temp", 0).ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt5.text = SaveManager.GetInt("puzzle5Temp", 0).ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt6.text = SaveManager.GetInt("puzzle6Temp", 0).ToString();
-             _gm.GetComponent<GameManager>().lvlCardText.text = SaveManager.GetInt("lvlCardTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().trophyStoryTxt.text = SaveManager.GetInt("storyMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().trophyweaponTxt.text = SaveManager.GetInt("weaponMasterMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().trophyzombieTxt.text = SaveManager.GetInt("zombieKillerMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().trophysplatterTxt.text = SaveManager.GetInt("splatterMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().trophylooterTxt.text = SaveManager.GetInt("looterMaterialTemp", 0).ToString();
-             _gm.GetComponent<GameManager>().trophypuzzleTxt.text = SaveManager.GetInt("puzzleBrainMaterialTemp", 0).ToString();
+             _gm.SpinnerTxtRed.text = SaveManager.GetInt("redMaterialTemp", 0).ToString();
+             _gm.SpinnerTxtYellow.text = SaveManager.GetInt("yellowMaterialTemp", 0).ToString();
+             _gm.SpinnerTxtGreen.text = SaveManager.GetInt("greenMaterialTemp", 0).ToString();
+             _gm.SpinnerTxtBlack.text = SaveManager.GetInt("blackMaterialTemp", 0).ToString();
+             _gm.SpinnerTxtBronze.text = SaveManager.GetInt("bronzeMaterialTemp", 0).ToString();
+             _gm.WeaponText.text = SaveManager.GetInt("weaponMaterialTemp", 0).ToString();
+             _gm.usbText.text = SaveManager.GetInt("usbMaterialTemp", 0).ToString();
+             _gm.needleText.text = SaveManager.GetInt("needleMaterialTemp", 0).ToString();
+             _gm.knifeTxt.text = SaveManager.GetInt("knifeMaterialTemp", 0).ToString();
+             _gm.handGunTxt.text = SaveManager.GetInt("handGunMaterialTemp", 0).ToString();
+             _gm.shootGunTxt.text = SaveManager.GetInt("shootGunMaterialTemp", 0).ToString();
+             _gm.rifleTxt.text = SaveManager.GetInt("rifleMaterialTemp", 0).ToString();
+             _gm.handGunBulletText.text = SaveManager.GetInt("handGunBulletTemp", 0).ToString();
+             _gm.shootGunBulletText.text = SaveManager.GetInt("shootGunBulletTemp", 0).ToString();
+             _gm.rifleBulletText.text = SaveManager.GetInt("rifleBulletTemp", 0).ToString();
+             _gm.silencerText.text = SaveManager.GetInt("silencerMaterialTemp", 0).ToString();
+             _gm.puzzleTxt1.text = SaveManager.GetInt("puzzle1Temp", 0).ToString();
+             _gm.puzzleTxt2.text = SaveManager.GetInt("puzzle2Temp", 0).ToString();
+             _gm.puzzleTxt3.text = SaveManager.GetInt("puzzle3Temp", 0).ToString();
+             _gm.puzzleTxt4.text = SaveManager.GetInt("puzzle4Temp", 0).ToString();
+             _gm.puzzleTxt5.text = SaveManager.GetInt("puzzle5Temp", 0).ToString();
+             _gm.puzzleTxt6.text = SaveManager.GetInt("puzzle6Temp", 0).ToString();
+             _gm.lvlCardText.text = SaveManager.GetInt("lvlCardTemp", 0).ToString();
+             _gm.trophyStoryTxt.text = SaveManager.GetInt("storyMaterialTemp", 0).ToString();
+             _gm.trophyweaponTxt.text = SaveManager.GetInt("weaponMasterMaterialTemp", 0).ToString();
+             _gm.trophyzombieTxt.text = SaveManager.GetInt("zombieKillerMaterialTemp", 0).ToString();
+             _gm.trophysplatterTxt.text = SaveManager.GetInt("splatterMaterialTemp", 0).ToString();
+             _gm.trophylooterTxt.text = SaveManager.GetInt("looterMaterialTemp", 0).ToString();
+             _gm.trophypuzzleTxt.text = SaveManager.GetInt("puzzleBrainMaterialTemp", 0).ToString();
 
              // The USB equip control is hidden when the USB count is 0. It is not reactivated here
              // when the count is above 0.
              if (SaveManager.GetInt("usbMaterialTemp", 0) == 0)
             {
-                _gm.GetComponent<GameManager>().equipTheUSB.SetActive(false);
+                _gm.equipTheUSB.SetActive(false);
             }
              
              
@@ -438,7 +438,7 @@ public class SaveScript : MonoBehaviour
 
              Debug.Log("SAVING GAME");
              savePosition = Player.transform.position;
-             _gm.GetComponent<GameManager>().lastSavedPos = savePosition;
+             _gm.lastSavedPos = savePosition;
 
              // Coordinates are stored as floats, so 7.8 is stored as 7.8.
              PlayerPrefs.SetFloat("posX", Player.transform.position.x);
@@ -446,15 +446,15 @@ public class SaveScript : MonoBehaviour
              PlayerPrefs.SetFloat("posZ", Player.transform.position.z);
 
              saveSceneName = SceneManager.GetActiveScene().name;
-             _gm.GetComponent<GameManager>().lastSavedScene = saveSceneName;
+             _gm.lastSavedScene = saveSceneName;
              PlayerPrefs.SetString("lastSavedScene", saveSceneName);
 
-             _gm.GetComponent<GameManager>().playerHP = playerStatus.health;
+             _gm.playerHP = playerStatus.health;
              PlayerPrefs.SetInt("hp", playerStatus.health);
 
              // Each saved object name gets a 1 flag, and its Temp item count is committed. Missing
              // Temp keys read as 0.
-             foreach (var saveableObjectName in _gm.GetComponent<GameManager>().savedItems)
+             foreach (var saveableObjectName in _gm.savedItems)
              {
                 
                 if (GameObject.Find(saveableObjectName) != null)
@@ -468,40 +468,40 @@ public class SaveScript : MonoBehaviour
 
 
              // The interface counters are redrawn from the Temp values being committed.
-             _gm.GetComponent<GameManager>().SpinnerTxtRed.text = PlayerPrefs.GetInt("redMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().SpinnerTxtYellow.text = PlayerPrefs.GetInt("yellowMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().SpinnerTxtGreen.text = PlayerPrefs.GetInt("greenMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().SpinnerTxtBlack.text = PlayerPrefs.GetInt("blackMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().SpinnerTxtBronze.text = PlayerPrefs.GetInt("bronzeMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().WeaponText.text = PlayerPrefs.GetInt("weaponMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().usbText.text = PlayerPrefs.GetInt("usbMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().needleText.text = PlayerPrefs.GetInt("needleMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().knifeTxt.text = PlayerPrefs.GetInt("knifeMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().handGunTxt.text = PlayerPrefs.GetInt("handGunMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().shootGunTxt.text = PlayerPrefs.GetInt("shootGunMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().rifleTxt.text = PlayerPrefs.GetInt("rifleMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().handGunBulletText.text = PlayerPrefs.GetInt("handGunBulletTemp").ToString();
-             _gm.GetComponent<GameManager>().shootGunBulletText.text = PlayerPrefs.GetInt("shootGunBulletTemp").ToString();
-             _gm.GetComponent<GameManager>().rifleBulletText.text = PlayerPrefs.GetInt("rifleBulletTemp").ToString();
-             _gm.GetComponent<GameManager>().silencerText.text = PlayerPrefs.GetInt("silencerMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt1.text = PlayerPrefs.GetInt("puzzle1Temp").ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt2.text = PlayerPrefs.GetInt("puzzle2Temp").ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt3.text = PlayerPrefs.GetInt("puzzle3Temp").ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt4.text = PlayerPrefs.GetInt("puzzle4Temp").ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt5.text = PlayerPrefs.GetInt("puzzle5Temp").ToString();
-             _gm.GetComponent<GameManager>().puzzleTxt6.text = PlayerPrefs.GetInt("puzzle6Temp").ToString();
-             _gm.GetComponent<GameManager>().lvlCardText.text = PlayerPrefs.GetInt("lvlCardTemp").ToString();
-             _gm.GetComponent<GameManager>().trophyStoryTxt.text = PlayerPrefs.GetInt("storyMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().trophyweaponTxt.text = PlayerPrefs.GetInt("weaponMasterMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().trophyzombieTxt.text = PlayerPrefs.GetInt("zombieKillerMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().trophysplatterTxt.text = PlayerPrefs.GetInt("splatterMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().trophylooterTxt.text = PlayerPrefs.GetInt("looterMaterialTemp").ToString();
-             _gm.GetComponent<GameManager>().trophypuzzleTxt.text = PlayerPrefs.GetInt("puzzleBrainMaterialTemp").ToString();
+             _gm.SpinnerTxtRed.text = PlayerPrefs.GetInt("redMaterialTemp").ToString();
+             _gm.SpinnerTxtYellow.text = PlayerPrefs.GetInt("yellowMaterialTemp").ToString();
+             _gm.SpinnerTxtGreen.text = PlayerPrefs.GetInt("greenMaterialTemp").ToString();
+             _gm.SpinnerTxtBlack.text = PlayerPrefs.GetInt("blackMaterialTemp").ToString();
+             _gm.SpinnerTxtBronze.text = PlayerPrefs.GetInt("bronzeMaterialTemp").ToString();
+             _gm.WeaponText.text = PlayerPrefs.GetInt("weaponMaterialTemp").ToString();
+             _gm.usbText.text = PlayerPrefs.GetInt("usbMaterialTemp").ToString();
+             _gm.needleText.text = PlayerPrefs.GetInt("needleMaterialTemp").ToString();
+             _gm.knifeTxt.text = PlayerPrefs.GetInt("knifeMaterialTemp").ToString();
+             _gm.handGunTxt.text = PlayerPrefs.GetInt("handGunMaterialTemp").ToString();
+             _gm.shootGunTxt.text = PlayerPrefs.GetInt("shootGunMaterialTemp").ToString();
+             _gm.rifleTxt.text = PlayerPrefs.GetInt("rifleMaterialTemp").ToString();
+             _gm.handGunBulletText.text = PlayerPrefs.GetInt("handGunBulletTemp").ToString();
+             _gm.shootGunBulletText.text = PlayerPrefs.GetInt("shootGunBulletTemp").ToString();
+             _gm.rifleBulletText.text = PlayerPrefs.GetInt("rifleBulletTemp").ToString();
+             _gm.silencerText.text = PlayerPrefs.GetInt("silencerMaterialTemp").ToString();
+             _gm.puzzleTxt1.text = PlayerPrefs.GetInt("puzzle1Temp").ToString();
+             _gm.puzzleTxt2.text = PlayerPrefs.GetInt("puzzle2Temp").ToString();
+             _gm.puzzleTxt3.text = PlayerPrefs.GetInt("puzzle3Temp").ToString();
+             _gm.puzzleTxt4.text = PlayerPrefs.GetInt("puzzle4Temp").ToString();
+             _gm.puzzleTxt5.text = PlayerPrefs.GetInt("puzzle5Temp").ToString();
+             _gm.puzzleTxt6.text = PlayerPrefs.GetInt("puzzle6Temp").ToString();
+             _gm.lvlCardText.text = PlayerPrefs.GetInt("lvlCardTemp").ToString();
+             _gm.trophyStoryTxt.text = PlayerPrefs.GetInt("storyMaterialTemp").ToString();
+             _gm.trophyweaponTxt.text = PlayerPrefs.GetInt("weaponMasterMaterialTemp").ToString();
+             _gm.trophyzombieTxt.text = PlayerPrefs.GetInt("zombieKillerMaterialTemp").ToString();
+             _gm.trophysplatterTxt.text = PlayerPrefs.GetInt("splatterMaterialTemp").ToString();
+             _gm.trophylooterTxt.text = PlayerPrefs.GetInt("looterMaterialTemp").ToString();
+             _gm.trophypuzzleTxt.text = PlayerPrefs.GetInt("puzzleBrainMaterialTemp").ToString();
 
              // The USB equip control is hidden only when no USB is held.
              if (PlayerPrefs.GetInt("usbMaterialTemp") == 0)
             {
-                _gm.GetComponent<GameManager>().equipTheUSB.SetActive(false);
+                _gm.equipTheUSB.SetActive(false);
             }
              
              

@@ -91,7 +91,7 @@ public class loadGame : MonoBehaviour
                 if (SaveManager.GetInt("hasSavedGame", 0) == 1)
                 {
                     SceneManager.LoadSceneAsync(
-    _gm.GetComponent<GameManager>().lastSavedScene);
+    _gm.lastSavedScene);
                     Debug.Log("I have saved");
                 }
                 else if (SaveManager.GetInt("hasSavedGame", 0) == 0)
@@ -124,7 +124,7 @@ public class loadGame : MonoBehaviour
 
                 if (PlayerPrefs.GetInt("hasSavedGame") == 1)
                 {
-                    SceneManager.LoadSceneAsync(_gm.GetComponent<GameManager>().lastSavedScene);
+                    SceneManager.LoadSceneAsync(_gm.lastSavedScene);
                     Debug.Log("I have saved");
                 }
                 else if (PlayerPrefs.GetInt("hasSavedGame") == 0)
@@ -183,7 +183,7 @@ public class loadGame : MonoBehaviour
                 if (SaveManager.GetInt("hasSavedGame", 0) == 1)
                 {
                     SceneManager.LoadSceneAsync(
-    _gm.GetComponent<GameManager>().lastSavedScene);
+    _gm.lastSavedScene);
                     Debug.Log("I have saved");
                 }
                 else if (SaveManager.GetInt("hasSavedGame", 0) == 0)
@@ -215,7 +215,7 @@ public class loadGame : MonoBehaviour
                 if (PlayerPrefs.GetInt("hasSavedGame") == 1)
                 {
                     SceneManager.LoadSceneAsync(
-    _gm.GetComponent<GameManager>().lastSavedScene);
+    _gm.lastSavedScene);
                     Debug.Log("I have saved");
                 }
                 else if (PlayerPrefs.GetInt("hasSavedGame") == 0)
