@@ -18,11 +18,7 @@ public class SaveScript : MonoBehaviour
 
     public Vector3 sceneStartPos;
 
-    private GameObject saveableObjectTemp;
-
     private GameObject objectToLoad;
-
-    private GameObject testingObject;
 
     /// <summary>
     /// Runs once per scene load and restores state in a fixed order: inventory, position and
@@ -332,12 +328,6 @@ public class SaveScript : MonoBehaviour
              // is committed to its "Items" key, and a missing count saves as 0.
              foreach (var saveableObjectName in _gm.savedItems)
              {
-                
-                if (GameObject.Find(saveableObjectName) != null)
-                {
-                    testingObject = GameObject.Find(saveableObjectName);
-                }
-
                 SaveManager.SetInt(saveableObjectName, 1);
                 SaveManager.SetInt(saveableObjectName + "Items", SaveManager.GetInt(saveableObjectName + "ItemsTemp", 0));
              }
@@ -456,12 +446,6 @@ public class SaveScript : MonoBehaviour
              // Temp keys read as 0.
              foreach (var saveableObjectName in _gm.savedItems)
              {
-                
-                if (GameObject.Find(saveableObjectName) != null)
-                {
-                    testingObject = GameObject.Find(saveableObjectName);
-                }
-
                 PlayerPrefs.SetInt(saveableObjectName, 1);
                 PlayerPrefs.SetInt(saveableObjectName + "Items", PlayerPrefs.GetInt(saveableObjectName + "ItemsTemp"));
              }
