@@ -7,8 +7,6 @@ using UnityEngine;
 /// </summary>
 public class SteamAchivments : MonoBehaviour
 {
-    private bool unlockTest;
-
     void Awake()
     {
         // Without an initialized SteamManager, the Steamworks calls would fail, so this object
