@@ -226,8 +226,6 @@ public class GameManager : MonoBehaviour
     public bool _canEquipShotGun;
     public bool _canEquipRifle;
     
-    private ColorBlock theColor;
-    
     #endregion
     
     #region Item Collect
