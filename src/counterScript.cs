@@ -54,7 +54,7 @@ public class counterScript : MonoBehaviour
         if (collider.tag == "Player") {
             animator.SetBool("OpenMode", false);
             // The collider is switched off on the first exit, so this trigger only fires once.
-            _box.GetComponent<BoxCollider2D>().enabled = false;
+            _box.enabled = false;
         }
     }
 
