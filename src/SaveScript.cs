@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 /// <summary>
 /// Keeps game progress in two key sets. Keys ending in "Temp" hold the working inventory during
