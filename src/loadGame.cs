@@ -79,8 +79,8 @@ public class loadGame : MonoBehaviour
             {
                 // The DeathPanel being present marks a load from the death screen, so
                 // isComingFromMenu is set.
-                var x = GameObject.Find("DeathPanel");
-                if (x != null)
+                var deathPanel = GameObject.Find("DeathPanel");
+                if (deathPanel != null)
                 {
                     Debug.Log("Coming From Main Menu");
                     SaveManager.SetInt("isComingFromMenu", 1);
@@ -115,8 +115,8 @@ public class loadGame : MonoBehaviour
 
             if (currentScene.name != "1.3.StartMenu")
             {
-                var x = GameObject.Find("DeathPanel");
-                if (x != null)
+                var deathPanel = GameObject.Find("DeathPanel");
+                if (deathPanel != null)
                 {
                     Debug.Log("Coming From Main Menu");
                     PlayerPrefs.SetInt("isComingFromMenu", 1);
@@ -173,8 +173,8 @@ public class loadGame : MonoBehaviour
 
             if (currentScene.name != "1.3.StartMenu")
             {
-                var x = GameObject.Find("DeathPanel");
-                if (x != null)
+                var deathPanel = GameObject.Find("DeathPanel");
+                if (deathPanel != null)
                 {
                     Debug.Log("Coming From Main Menu");
                     SaveManager.SetInt("isComingFromMenu", 1);
@@ -205,8 +205,8 @@ public class loadGame : MonoBehaviour
 
             if (currentScene.name != "1.3.StartMenu")
             {
-                var x = GameObject.Find("DeathPanel");
-                if (x != null)
+                var deathPanel = GameObject.Find("DeathPanel");
+                if (deathPanel != null)
                 {
                     Debug.Log("Coming From Main Menu");
                     PlayerPrefs.SetInt("isComingFromMenu", 1);
