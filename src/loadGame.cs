@@ -79,8 +79,8 @@ public class loadGame : MonoBehaviour
             {
                 // The DeathPanel being present marks a load from the death screen, so
                 // isComingFromMenu is set.
-                var x = GameObject.Find("DeathPanel");
-                if (x != null)
+                var deathPanel = GameObject.Find("DeathPanel");
+                if (deathPanel != null)
                 {
                     Debug.Log("Coming From Main Menu");
                     SaveManager.SetInt("isComingFromMenu", 1);
@@ -91,7 +91,7 @@ public class loadGame : MonoBehaviour
                 if (SaveManager.GetInt("hasSavedGame", 0) == 1)
                 {
                     SceneManager.LoadSceneAsync(
-    _gm.GetComponent<GameManager>().lastSavedScene);
+    _gm.lastSavedScene);
                     Debug.Log("I have saved");
                 }
                 else if (SaveManager.GetInt("hasSavedGame", 0) == 0)
@@ -115,8 +115,8 @@ public class loadGame : MonoBehaviour
 
             if (currentScene.name != "1.3.StartMenu")
             {
-                var x = GameObject.Find("DeathPanel");
-                if (x != null)
+                var deathPanel = GameObject.Find("DeathPanel");
+                if (deathPanel != null)
                 {
                     Debug.Log("Coming From Main Menu");
                     PlayerPrefs.SetInt("isComingFromMenu", 1);
@@ -124,7 +124,7 @@ public class loadGame : MonoBehaviour
 
                 if (PlayerPrefs.GetInt("hasSavedGame") == 1)
                 {
-                    SceneManager.LoadSceneAsync(_gm.GetComponent<GameManager>().lastSavedScene);
+                    SceneManager.LoadSceneAsync(_gm.lastSavedScene);
                     Debug.Log("I have saved");
                 }
                 else if (PlayerPrefs.GetInt("hasSavedGame") == 0)
@@ -173,8 +173,8 @@ public class loadGame : MonoBehaviour
 
             if (currentScene.name != "1.3.StartMenu")
             {
-                var x = GameObject.Find("DeathPanel");
-                if (x != null)
+                var deathPanel = GameObject.Find("DeathPanel");
+                if (deathPanel != null)
                 {
                     Debug.Log("Coming From Main Menu");
                     SaveManager.SetInt("isComingFromMenu", 1);
@@ -183,7 +183,7 @@ public class loadGame : MonoBehaviour
                 if (SaveManager.GetInt("hasSavedGame", 0) == 1)
                 {
                     SceneManager.LoadSceneAsync(
-    _gm.GetComponent<GameManager>().lastSavedScene);
+    _gm.lastSavedScene);
                     Debug.Log("I have saved");
                 }
                 else if (SaveManager.GetInt("hasSavedGame", 0) == 0)
@@ -205,8 +205,8 @@ public class loadGame : MonoBehaviour
 
             if (currentScene.name != "1.3.StartMenu")
             {
-                var x = GameObject.Find("DeathPanel");
-                if (x != null)
+                var deathPanel = GameObject.Find("DeathPanel");
+                if (deathPanel != null)
                 {
                     Debug.Log("Coming From Main Menu");
                     PlayerPrefs.SetInt("isComingFromMenu", 1);
@@ -215,7 +215,7 @@ public class loadGame : MonoBehaviour
                 if (PlayerPrefs.GetInt("hasSavedGame") == 1)
                 {
                     SceneManager.LoadSceneAsync(
-    _gm.GetComponent<GameManager>().lastSavedScene);
+    _gm.lastSavedScene);
                     Debug.Log("I have saved");
                 }
                 else if (PlayerPrefs.GetInt("hasSavedGame") == 0)
