@@ -12,7 +12,7 @@ public class AudioManager : MonoBehaviour
     /// Both levels start at full scale (1) until a setter is called. They are scale factors passed
     /// to PlayOneShot, so 0 is silent.
     /// </summary>
-    float sfxVolume = 1f, scareVolume = 1f; // In AudioManager.cs
+    float sfxVolume = 1f, scareVolume = 1f;
     public AudioSource audioSrc;
     /// <summary>
     /// The slot order is fixed by the methods below, from pickUpPhone at 0 through errorSound at
