@@ -103,7 +103,7 @@ public class MenuSystem : MonoBehaviour
             jap = false;
             spa = false;
             fra = false;
-            _gm.engToggle.GetComponent<Toggle>().isOn = true;
+            _gm.engToggle.isOn = true;
            
         }
         if (_gm.japgo)
@@ -112,7 +112,7 @@ public class MenuSystem : MonoBehaviour
             jap = true;
             spa = false;
             fra = false;
-            _gm.japToggle.GetComponent<Toggle>().isOn = true;
+            _gm.japToggle.isOn = true;
 
         }
         if (_gm.spago)
@@ -121,7 +121,7 @@ public class MenuSystem : MonoBehaviour
             jap = false;
             spa = true;
             fra = false;
-            _gm.spaToggle.GetComponent<Toggle>().isOn = true;
+            _gm.spaToggle.isOn = true;
 
         }
         if (_gm.frago)
@@ -130,7 +130,7 @@ public class MenuSystem : MonoBehaviour
             jap = false;
             spa = false;
             fra = true;
-            _gm.fraToggle.GetComponent<Toggle>().isOn = true;
+            _gm.fraToggle.isOn = true;
         }
 
 
