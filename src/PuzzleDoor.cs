@@ -43,7 +43,6 @@ public class PuzzleDoor : MonoBehaviour
     public Animator doorAnimation;
     public PuzzleDoor examinObject;
     GameManager _gm;
-    PlayerController _playerStats;
     Image UItexture;
     AudioManager am;
 
@@ -66,7 +65,6 @@ public class PuzzleDoor : MonoBehaviour
         _player = FindObjectOfType<PlayerController>();
         UItexture = GameObject.Find("UIGlass").GetComponent<Image>();
         am = GameObject.Find("AudioManager").GetComponent<AudioManager>();
-        _playerStats = FindObjectOfType<PlayerController>();
         UItexture.enabled = false;
         if(isActive)
             EnablePinCode();
@@ -299,7 +297,7 @@ public class PuzzleDoor : MonoBehaviour
         StartCoroutine(UsingElevatorDown());
 
 
-          _playerStats.GoElevatorDown();
+          _player.GoElevatorDown();
         }
         else
         {
