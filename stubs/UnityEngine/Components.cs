@@ -168,7 +168,3 @@ namespace UnityEngine.Serialization
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string oldName) { } }
 }
-
-// Namespaces the scripts import without using a type from them.
-namespace UnityEngine.Playables { internal class Namespace { } }
-namespace UnityEngine.InputSystem.Layouts { internal class Namespace { } }
