@@ -8,7 +8,6 @@ using UnityEngine.UI;
 public class DoorScript : MonoBehaviour
 {
     public Animator lockerAnimator;
-    private BoxCollider2D _boxCollider;
     public GameObject doorBoxCOllider;
     public bool requireButtonPress = true;
     public bool openMode;

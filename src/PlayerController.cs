@@ -17,7 +17,6 @@ public class PlayerController : MonoBehaviour
     public bool isSuicideInMall;
     public bool isInsideMallBox;
     public bool isInsideRocketBox;
-    Transform pBody;
     public InputMaster controls;
     public GameObject aimPoint;
     bool isAiming;
@@ -108,14 +107,12 @@ public class PlayerController : MonoBehaviour
     private GameObject _tempMovingPlatform;
     private Vector3 _movingPlatformVelocity = Vector3.zero;
     private Vector3 _currentEffectorAdjustment = Vector3.zero;
-    private float _tempMoveDirection;
     private GlobalTypes.EffectorType _currentEffectorType;
 
     public bool isSlashing;
     public bool isRecoilGun;
     public bool isRecoilShootGun;
     public bool isRecoilRifle;
-    bool _isDuckTrue;
     private void Awake()
     {
         controls = new InputMaster();   

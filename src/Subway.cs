@@ -18,7 +18,6 @@ public class Subway : MonoBehaviour
     public GameObject subway;
     public GameObject jill;
     public GameObject nanny;
-    private NannyScript _nanny;
     public Subway subwayScript;
     public GameManager _gm;
     private AudioManager am;
